@@ -1,0 +1,17 @@
+using System.Drawing;
+
+namespace drawDevelopment
+{
+    public class Boad : Element
+    {
+        // 部材連番の表示位置を全体図のブロックの中央に変更
+        protected override Point getElementNumDrawingPosit(Graphics g, SizeF stringSize)
+        {
+            RectangleF drawArea = this.getDrawAreaRect();
+            // The number is centred horizontally and dropped a sixth of its height below the block
+            // centre, so it does not overlap a beam label.
+            return new Point((int)(drawArea.X + drawArea.Width / 2 - stringSize.Width / 2), (int)(drawArea.Y + drawArea.Height / 2 + stringSize.Height / 6));      // 20220131
+        }
+
+    }
+}
