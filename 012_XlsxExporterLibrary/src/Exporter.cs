@@ -310,7 +310,7 @@ namespace XlsxExporterLibrary
             var picture = worksheet.AddPicture(resultImg);
             // The offsets passed to MoveTo are named X then Y, but the values passed are the Y
             // offset as the first value and the X offset as the second.
-            picture.MoveTo(worksheet.Cell(imgPosit[0], imgPosit[1]).Address, nOffsetX, nOffsetY);
+            picture.MoveTo(worksheet.Cell(imgPosit[0], imgPosit[1]), nOffsetX, nOffsetY);
             picture.Scale(dRatio,false);
         }
 

@@ -86,7 +86,7 @@ namespace XlsxExporterLibrary
                     // of its D-column cell.
                     image.WithSize(newSize.Item1, newSize.Item2);
                     // 自セル左上にマージンをもって画像を移動させる
-                    image.MoveTo(cell.Address, IMAGE_MARGIN, IMAGE_MARGIN);
+                    image.MoveTo(cell, IMAGE_MARGIN, IMAGE_MARGIN);
 
                     var box = sheet.Range("B" + cellRow + ":C" + (cellRow + IMAGE_CELL_ROWS - 1));
                     box.Style.Border.OutsideBorder = XLBorderStyleValues.Thin;

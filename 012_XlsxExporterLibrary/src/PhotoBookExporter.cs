@@ -357,7 +357,7 @@ namespace XlsxExporterLibrary
             }
 
             //Picture配置
-            picture.MoveTo(worksheet.Cell(imgPosit[0] + nOffsetRows, imgPosit[1] + nOffsetCols).Address, nOffsetTop, nOffsetLeft);
+            picture.MoveTo(worksheet.Cell(imgPosit[0] + nOffsetRows, imgPosit[1] + nOffsetCols), nOffsetTop, nOffsetLeft);
             picture.Scale(dRatio, false);
         }
 

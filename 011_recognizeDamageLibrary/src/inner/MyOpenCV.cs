@@ -713,7 +713,7 @@ namespace recognizeDamageLibrary.inner
         /// <param name="windowname"></param>
         protected void ShowWindow(Mat img_dst, string windowname = "dst image")
         {
-            using (var window = new Window(windowname, WindowMode.FreeRatio, img_dst))
+            using (var window = new Window(windowname, img_dst, WindowFlags.FreeRatio))
             {
                 window.Resize(img_dst.Width, img_dst.Height);
             }
