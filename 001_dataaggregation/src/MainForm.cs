@@ -215,7 +215,7 @@ namespace dataaggregation
                 case TabKind.CimDataBuzai:     // CIM連係
                     if( _viewTabForm != null && _viewTabForm.GetType() != typeof(TabCimdataBuzaiForm) )
                     {
-                        this.tabCimdataBlock.Controls.Clear();
+                        this.tabCimdataBuzai.Controls.Clear();
                         viewSubForm(new TabCimdataBuzaiForm(this, m_szBasePath, m_arBlockNumbers.ToArray(), m_arAggregationByCIMBuzai), this.tabCimdataBuzai);
                     }
                     break;

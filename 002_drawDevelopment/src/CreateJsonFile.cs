@@ -135,13 +135,13 @@ namespace drawDevelopment
             if (ExportDirectoryPath == null) { throw new Exception("出力先ディレクトリパスが設定されていません"); }
 
             // 各ブロックのフォルダを作成
-            string exportDirectoryPath = ExportDirectoryPath + "\\Block" + blockNumber;
+            string exportDirectoryPath = Path.Combine(ExportDirectoryPath, "Block" + blockNumber);
             if (!Directory.Exists(exportDirectoryPath))
             {
                 Directory.CreateDirectory(exportDirectoryPath);
             }
 
-            string path = exportDirectoryPath + "\\BlockTree_" + blockNumber + ".json";
+            string path = Path.Combine(exportDirectoryPath, "BlockTree_" + blockNumber + ".json");
             // An old JSON file is removed first; a failure to delete is only logged and the path
             // is still returned.
             try

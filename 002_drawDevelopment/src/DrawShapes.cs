@@ -179,13 +179,13 @@ namespace drawDevelopment
                 throw new Exception("展開図画像ファイルの出力先ディレクトリを設定してください");
             }
             // Each block gets its own folder, Block plus its number, under the export directory.
-            string imageExportDir = ImageExportDirectory + "\\Block" + currentBlock.BlockNumber;    // 画像の出力先ディレクトリパスを作成
+            string imageExportDir = Path.Combine(ImageExportDirectory, "Block" + currentBlock.BlockNumber);    // 画像の出力先ディレクトリパスを作成
             if (Directory.Exists(imageExportDir) == false)
             {
                 Directory.CreateDirectory(imageExportDir);                                      // ディレクトリが存在しなかったら作成
             }
             currentBlock.imageFileName = "Image_" + currentBlock.BlockNumber + ".png";
-            string exportFilePath = imageExportDir + "\\" + currentBlock.imageFileName;          // 展開図ファイル出力先パス
+            string exportFilePath = Path.Combine(imageExportDir, currentBlock.imageFileName);          // 展開図ファイル出力先パス
             try
             {
                 // File.Delete does not throw when the file is absent, so the catch only sees

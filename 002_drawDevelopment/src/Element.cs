@@ -20,8 +20,8 @@ namespace drawDevelopment
         public int YIndex { get; set; }  //板件が何行目か。最も下が1行目
 
 
-        public float BW { get; set; }       // 板の短辺(cm or inch)
-        public float BH { get; set; }       // 板の長辺(cm or inch)
+        public int BW { get; set; }       // 板の短辺(cm or inch)
+        public int BH { get; set; }       // 板の長辺(cm or inch)
         public float currentBlockBW { get; set; }                // 変形後の板の短辺(cm or inch)
         public float currentBlockBH { get; set; }                // 変形後の板の長辺(cm or inch)
         public List<Point[]> DrawAreaWorld { get { return drawAreaWorld; } set { drawAreaWorld = value; } }        //描画用

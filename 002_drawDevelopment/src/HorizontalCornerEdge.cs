@@ -276,7 +276,7 @@ namespace drawDevelopment
         public bool isMaedare()
         {
             return cornerPosition == ElementSetter.cornerPosit.DownLeft ||
-                    cornerPosition == ElementSetter.cornerPosit.DownLeft;
+                    cornerPosition == ElementSetter.cornerPosit.DownRight;
         }
     }
 }

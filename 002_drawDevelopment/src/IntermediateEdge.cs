@@ -80,7 +80,7 @@ namespace drawDevelopment
                     this.leftOrTopPilePosition.Y - (this.rightOrBottomPilePosition.Y + ((this.BW / 2f) + this.BH) * 2)
                     );
             }
-            else if (this.facingDirection == elementDirection.Top)
+            else if (this.facingDirection == elementDirection.Upward)
             {
                 g.DrawRectangle(
                     pen,
@@ -160,7 +160,7 @@ namespace drawDevelopment
                         )
                 }.ToArray());
             }
-            else if (this.facingDirection == elementDirection.Top)
+            else if (this.facingDirection == elementDirection.Upward)
             {
                 // The Top outline takes its Y from rightOrBottomPilePosition and its X ends from
                 // both piles, inset by BW / 2 + BH on each end.
@@ -285,7 +285,7 @@ namespace drawDevelopment
                     ((int)(this.leftOrTopPilePosition.X + this.BW / 2f),
                     (int)(this.rightOrBottomPilePosition.Y + this.BW / 2f)));
             }
-            else if (this.facingDirection == elementDirection.Top)
+            else if (this.facingDirection == elementDirection.Upward)
             {
                 // For Top, the region extends toward +Y from leftOrTop Y + BW / 2. Its X runs
                 // between the inner faces of the two piles.

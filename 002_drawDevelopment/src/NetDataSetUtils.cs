@@ -175,19 +175,19 @@ namespace drawDevelopment
             [DataMember]
             public int Number { get; set; } // ブロック番号
 
-            [DataMember]
+            [DataMember(Name = "filename")]
             public string Filename; // 位置メモデータファイル名
 
-            [DataMember]
+            [DataMember(Name = "parts_type")]
             public PartsType[] PartsType { get; set; }  // 部材種項目の配列
 
-            [DataMember]
+            [DataMember(Name = "Geodetic_valid")]
             public bool GeodeticValid { get; set; } // 測地関連計算情報が有効か？
 
-            [DataMember]
+            [DataMember(Name = "geodetic_direction")]
             public double GeodeticDirection { get; set; }   // 測地の真方位（度数法、真北から時計回、東西南北の逆計算は東が90度）
 
-            [DataMember]
+            [DataMember(Name = "geopetic_origin")]
             public LatLon GeodeticOrigin { get; set; } // CAD座標系(0,0)のときの緯度経度
         }
 
@@ -197,10 +197,10 @@ namespace drawDevelopment
         [DataContract]
         public class PartsType
         {
-            [DataMember]
+            [DataMember(Name = "parts_name")]
             public string Name { get; set; } // 部材種名称
 
-            [DataMember]
+            [DataMember(Name = "parts")]
             public Parts[] Parts { get; set; }  // 部材項目の配列
         }
 
@@ -210,16 +210,16 @@ namespace drawDevelopment
         [DataContract]
         public class Parts
         {
-            [DataMember]
+            [DataMember(Name = "x")]
             public int X;    // CAD座標系X座標
 
-            [DataMember]
+            [DataMember(Name = "y")]
             public int Y;    // CAD座標系Y座標
 
-            [DataMember]
+            [DataMember(Name = "name")]
             public string Name { get; set; } // 部材名称
 
-            [DataMember]
+            [DataMember(Name = "sections")]
             public Image[] Sections { get; set; } // 断面項目の配列
         }
 
@@ -229,44 +229,44 @@ namespace drawDevelopment
         [DataContract]
         public class Image
         {
-            [DataMember]
+            [DataMember(Name = "width")]
             public int Width;  // 画像の横ピクセル数
 
-            [DataMember]
+            [DataMember(Name = "height")]
             public int Height;	// 画像の縦ピクセル数
 
-            [DataMember]
+            [DataMember(Name = "real_width")]
             public int RealWidth;  // 画像の実長横(mm)
 
-            [DataMember]
+            [DataMember(Name = "real_height")]
             public int RealHeight;	// 画像の実長縦(mm)
 
-            [DataMember]
+            [DataMember(Name = "net_rect")]
             public Rect NetRect; // 矩形指定が有った場合
 
-            [DataMember]
+            [DataMember(Name = "world_coord")]
             public Coord[] WorldCoord; // BBOX情報
 
-            [DataMember]
+            [DataMember(Name = "section")]
             public string Section { get; set; } // 断面名
 
-            [DataMember]
+            [DataMember(Name = "filename")]
             public string Filename { get; set; } // 状況ファイル名
         }
 
         [DataContract]
         public class Rect
         {
-            [DataMember]
+            [DataMember(Name = "x")]
             public int X;
 
-            [DataMember]
+            [DataMember(Name = "y")]
             public int Y;
 
-            [DataMember]
+            [DataMember(Name = "width")]
             public int Width;
 
-            [DataMember]
+            [DataMember(Name = "height")]
             public int Height;
         }
 
@@ -283,10 +283,10 @@ namespace drawDevelopment
         [DataContract]
         public class LatLon
         {
-            [DataMember]
+            [DataMember(Name = "latitude")]
             public double Latitude;
 
-            [DataMember]
+            [DataMember(Name = "longitude")]
             public double Longitude;
 
             /// <summary>

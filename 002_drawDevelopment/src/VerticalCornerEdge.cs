@@ -43,7 +43,7 @@ namespace drawDevelopment
             // Length is BW plus three BH. Example: BW 100, BH 20 gives Length 160, so Length / 2
             // is 80.
             var Length = BW + BH * 3f;
-            if(cornerPosition == ElementSetter.cornerPosit.DownRight)
+            if(cornerPosition == ElementSetter.cornerPosit.UpLeft)
             {
                 // The narrow rectangle (BH / 2 by 2 BH) and the wider one (BH by 1.5 BH) abut on
                 // X. With BW 100 and BH 20, the first spans X-130..X-120 and the second
@@ -53,7 +53,7 @@ namespace drawDevelopment
             }
             else if(cornerPosition == ElementSetter.cornerPosit.DownLeft)
             {
-                // Mirror of DownRight in Y. The rectangles hang below the pile head, so their top
+                // Mirror of UpLeft in Y. The rectangles hang below the pile head, so their top
                 // edge is placed at the far offset (3 BH and 2.5 BH).
                 g.DrawRectangle(pen, (float)(PileHeadPosition.X - (Length / 2f + BH * 2.5)), (float)(PileHeadPosition.Y - (BW / 2f + BH * 3f)), BH / 2f, BH * 2f);
                 g.DrawRectangle(pen, (float)(PileHeadPosition.X - (Length / 2f + BH * 2f)), (float)(PileHeadPosition.Y - (BW / 2f + BH * 2.5)), BH, BH * 1.5f);
@@ -78,10 +78,10 @@ namespace drawDevelopment
             // zero, so with odd BH the half-BH offsets can differ from the drawn floats by under a
             // unit.
             var Length = BW + BH * 3f;
-            if (cornerPosition == ElementSetter.cornerPosit.DownRight)
+            if (cornerPosition == ElementSetter.cornerPosit.UpLeft)
             {
-                // Every corner adds exactly three entries, one of them empty. Down corners put the
-                // empty entry first and Up corners put it last, so the index of each outline
+                // Every corner adds exactly three entries, one of them empty. Left corners put the
+                // empty entry first and Right corners put it last, so the index of each outline
                 // depends on the corner.
                 drawArea.Add(new Point[0]);
                 drawArea.Add(new[]{new Point((int)(PileHeadPosition.X - (Length / 2f + BH * 2.5)),
@@ -188,7 +188,7 @@ namespace drawDevelopment
         /// </summary>
         public override void setElementArea(List<int> EdgeBoadShortSideLength)
         {
-            if(cornerPosition == ElementSetter.cornerPosit.DownRight)
+            if(cornerPosition == ElementSetter.cornerPosit.UpLeft)
             {
                 // Example: BW 100, BH 20, [2] = 50, [0] = 30. X spans X-150..X-100 and Y spans
                 // Y+50..Y+90, the width being BW / 2 next to the pile head's half width.
@@ -204,7 +204,7 @@ namespace drawDevelopment
             }
             else if(cornerPosition == ElementSetter.cornerPosit.DownLeft)
             {
-                // Same X band as DownRight. Y runs from -BW / 2 outward by [1] plus half of BW and
+                // Same X band as UpLeft. Y runs from -BW / 2 outward by [1] plus half of BW and
                 // BH.
                 ElementAreaWorld.Add(new Point((int)(PileHeadPosition.X - (EdgeBoadShortSideLength[2] + BW)),
                                                (int)(PileHeadPosition.Y - BW  * 0.5f)));
@@ -218,7 +218,7 @@ namespace drawDevelopment
             }
             else if(cornerPosition == ElementSetter.cornerPosit.UpRight)
             {
-                // The X band is taken on the +X side using [3]. The Y extent matches DownRight.
+                // The X band is taken on the +X side using [3]. The Y extent matches UpLeft.
                 ElementAreaWorld.Add(new Point((int)(PileHeadPosition.X + (EdgeBoadShortSideLength[3] + BW / 2f)),  //右上X軸座標
                                                (int)(PileHeadPosition.Y + (EdgeBoadShortSideLength[0] + BW / 2f +  BH / 2f))));             //右上Y軸座標
                 ElementAreaWorld.Add(new Point((int)(PileHeadPosition.X + (EdgeBoadShortSideLength[3] + BW)),       //右上X軸座標

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 
-using DrawRegion;
-
 namespace drawDevelopment {
     /// <summary>
     /// Pile head element: a BW-wide top square with four side boards drawn around it. BW is the

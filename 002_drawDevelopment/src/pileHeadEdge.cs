@@ -1,5 +1,3 @@
-using DrawRegion;//Setter用
-
 using System.Collections.Generic;
 using System.Drawing;
 
@@ -30,7 +28,7 @@ namespace drawDevelopment {
 
         /// <summary>
         /// Board along one side of a pile head. Every shape is chosen by facingDirection, and any
-        /// value other than Left, Right or Top is drawn as Bottom.
+        /// value other than Left, Right or Upward is drawn as Bottom.
         /// </summary>
         public PileHeadEdge(Point PileHeadPosit, ElementSetter.elementDirection direction,
             string number, int bW, int bH, int edgeBoadShortSideLength, int pileGridIdxX, int pileGridIdxY) {
@@ -88,7 +86,7 @@ namespace drawDevelopment {
                     (float)(PileHeadPosition.Y - BW / 2.0f - BH),
                     (float)(BH),
                     (float)(BW + BH * 2.0f));
-            }else if (facingDirection == ElementSetter.elementDirection.Top) {
+            }else if (facingDirection == ElementSetter.elementDirection.Upward) {
                 // The Top branch places the boards at positive Y. In this coordinate system that
                 // is drawn downward on screen, unless the Graphics transform flips Y.
                 g.DrawRectangle(pen,
@@ -211,7 +209,7 @@ namespace drawDevelopment {
                         (int)(PileHeadPosition.X + (BW / 2.0f + BH * 1.5f)),
                         (int)(PileHeadPosition.Y - (BW / 2.0f + BH * 1.0f)))
                 });
-            } else if (facingDirection == ElementSetter.elementDirection.Top) {
+            } else if (facingDirection == ElementSetter.elementDirection.Upward) {
                 // The Top strip runs along X at +Y. Its corner blocks extend BH past ±BW/2 in X.
                 drawArea.Add(new Point[] {     //左上部分
                     new Point(
@@ -354,7 +352,7 @@ namespace drawDevelopment {
                     (int)(PileHeadPosition.X + (float)BW),
                     (int)(PileHeadPosition.Y - (float)BW / 2)));
             //杭頭の"辺"の上に出力する時
-            } else if (facingDirection == ElementSetter.elementDirection.Top) {
+            } else if (facingDirection == ElementSetter.elementDirection.Upward) {
                 // Y runs from BW to BW + length, with X at ±BW/2. The corners are listed starting
                 // from the far edge.
                 ElementAreaWorld.Add(new Point(

@@ -35,7 +35,7 @@ namespace FacilityInspection
                 parts => parts.OrderBy(item => item.Level, new LevelComparer()).First().Level);
 
             string exeDirectory = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
-            partsInfoExporter = new XlsxExporterLibrary.PartsInfoExporter(Path.Combine(exeDirectory, BUZAI_EXCEL_TEMPLATE_PATH));
+            partsInfoExporter = new XlsxExporterLibrary.PartsInfoExporter(Path.Combine(exeDirectory, BUZAI_EXCEL_TEMPLATE_PATH.Replace('\\', Path.DirectorySeparatorChar)));
         }
         
         /// <summary>

@@ -192,68 +192,68 @@ namespace FacilityInspection {
 		public class Block {
 			[DataMember]
 			public int Number { get; set; }
-			[DataMember]
+			[DataMember(Name = "filename")]
 			public string Filename;
-			[DataMember]
+			[DataMember(Name = "parts_type")]
 			public PartsType[] PartsType { get; set; }
 
-			[DataMember]
+			[DataMember(Name = "Geodetic_valid")]
 			public bool GeodeticValid { get; set; }
-			[DataMember]
+			[DataMember(Name = "geodetic_direction")]
 			public double GeodeticDirection { get; set; }
-			[DataMember]
+			[DataMember(Name = "geopetic_origin")]
 			public LatLon GeodeticOrigin { get; set; }
 		}
 
 		[DataContract]
 		public class PartsType {
-			[DataMember]
+			[DataMember(Name = "parts_name")]
 			public string Name { get; set; }
-			[DataMember]
+			[DataMember(Name = "parts")]
 			public Parts[] Parts { get; set; }
 		}
 
 		[DataContract]
 		public class Parts {
-			[DataMember]
+			[DataMember(Name = "name")]
 			public string Name { get; set; }
-			[DataMember]
+			[DataMember(Name = "x")]
 			public int X;
-			[DataMember]
+			[DataMember(Name = "y")]
 			public int Y;
-			[DataMember]
+			[DataMember(Name = "sections")]
 			public Image[] Sections { get; set; }
 		}
 
 		[DataContract]
 		public class Image {
-			[DataMember]
+			[DataMember(Name = "section")]
 			public string Section { get; set; }
-			[DataMember]
+			[DataMember(Name = "filename")]
 			public string Filename { get; set; }
-			[DataMember]
+			[DataMember(Name = "width")]
 			public int Width;
-			[DataMember]
+			[DataMember(Name = "height")]
 			public int Height;
-			[DataMember]
+			[DataMember(Name = "real_width")]
 			public int RealWidth;
-			[DataMember]
+			[DataMember(Name = "real_height")]
 			public int RealHeight;
-			[DataMember]
+			[DataMember(Name = "net_rect")]
 			public Rect NetRect;
-			[DataMember]
+			[DataMember(Name = "world_coord")]
 			public Coord[] WorldCoord;
 		}
 
 		[DataContract]
 		public class Rect {
-			[DataMember]
+			[DataMember(Name = "x")]
 			public int X;
-			[DataMember]
+			[DataMember(Name = "y")]
 			public int Y;
-			[DataMember]
+			[DataMember(Name = "width")]
 			public int Width;
-			[DataMember]
+			[DataMember(Name = "height")]
 			public int Height;
 
 		}
@@ -268,9 +268,9 @@ namespace FacilityInspection {
 
 		[DataContract]
 		public class LatLon {
-			[DataMember]
+			[DataMember(Name = "latitude")]
 			public double Latitude;
-			[DataMember]
+			[DataMember(Name = "longitude")]
 			public double Longitude;
 
 			public LatLon() { }

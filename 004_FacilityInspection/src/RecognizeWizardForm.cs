@@ -117,6 +117,9 @@ namespace FacilityInspection
 
         private void wizardSettingsBindingSource_ListChanged(object sender, ListChangedEventArgs e)
         {
+            // Mono's BindingSource raises Reset already from EndInit in InitializeComponent; the
+            // settings are bound in Load, as under .NET.
+            if (damagePictureControls == null) return;
             switch (e.ListChangedType)
             {
                 case ListChangedType.Reset:
@@ -139,6 +142,7 @@ namespace FacilityInspection
         /// <param name="e"></param>
         private void settingBindingSource_ListChanged(object sender, ListChangedEventArgs e)
         {
+            if (damagePictureControls == null) return;
             switch (e.ListChangedType)
             {
                 case ListChangedType.Reset:

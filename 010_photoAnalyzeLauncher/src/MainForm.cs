@@ -53,7 +53,7 @@ namespace photoAnalyzeLauncher
         /// <summary>
         /// 作業フォルダ(初期値)
         /// </summary>
-        private string workingDirectory = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"..\data"));
+        private string workingDirectory = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "data"));
         
         /// <summary>
         /// These paths are relative to the launcher's base directory, not the current directory;
@@ -143,7 +143,9 @@ namespace photoAnalyzeLauncher
             // 作業フォルダが存在しない場合はエラー表示
             if (Directory.Exists(this.WorkingDirectoryPathTextBox.Text))
             {
-                System.Diagnostics.Process.Start(WorkingDirectoryPathTextBox.Text);
+                // Mono does not hand a folder to the desktop's opener: under Linux xdg-open is started with it.
+                if (Environment.OSVersion.Platform == PlatformID.Unix) System.Diagnostics.Process.Start("xdg-open", "\"" + WorkingDirectoryPathTextBox.Text + "\"");
+                else System.Diagnostics.Process.Start(WorkingDirectoryPathTextBox.Text);
             }
             else
             {
@@ -199,7 +201,7 @@ namespace photoAnalyzeLauncher
         /// </summary>
         private void exceSubApp(string appPath)
         {
-            var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, appPath);
+            var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, appPath.Replace('\\', Path.DirectorySeparatorChar));
             try
             {
                 System.Diagnostics.Process.Start(path, "\"" + this.WorkingDirectoryPathTextBox.Text + "\"");

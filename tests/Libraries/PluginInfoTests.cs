@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Plugin;
 using Xunit;
@@ -9,9 +10,10 @@ namespace Tests.Libraries
         [Fact]
         public void FindPlugins_FindsTheFourPluginsWithTheirKeys()
         {
-            var keys = PluginInfo.FindPlugins().Select(p => p.CreateInstance().PluginKey).OrderBy(k => k).ToArray();
+            // The folder may also hold other plug-ins (e.g. the geodetic one of 004).
+            var keys = new HashSet<string>(PluginInfo.FindPlugins().Select(p => p.CreateInstance().PluginKey));
 
-            Assert.Equal(new[]
+            Assert.Superset(new HashSet<string>
             {
                 "3A7A7298-DBFC-4479-BDA0-90164103BFD5", // Update2021
                 "B615E842-6D20-49EA-B3C6-12478C1E93AE", // Linkage

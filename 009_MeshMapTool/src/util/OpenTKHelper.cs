@@ -100,7 +100,7 @@ namespace MeshMapTool.util
             List<int> triangleList = null;
             foreach (var grid in containerGrids)
             {
-                var triangles = grid.GetTriangle();
+                var triangles = grid.GetTriangles();
                 foreach (var triangle in triangles)
                 {
                     var meshIndex = triangle.MeshIndex;

@@ -20,19 +20,19 @@ namespace MeshMapTool.view {
 
       InitializeComponent();
 
-      // 依存関係プロパティで「DataContext」を利用する場合に
-      // 自クラス自身を指定する必要がある
-      this.DataContext = this;
       this.FileVersionInfo = System.Diagnostics.FileVersionInfo.GetVersionInfo(Environment.GetCommandLineArgs()[0]);
 
       pluginText = "";
       if(pluginNames.Count == 0) {
         this.pluginText = "プラグインは設定されていません";
-        return;
       }
       for (int i = 0; i < pluginNames.Count; i++) {
         this.pluginText += pluginNames[i] + "\r\n";
       }
+
+      // 依存関係プロパティで「DataContext」を利用する場合に
+      // 自クラス自身を指定する必要がある (pluginText は変更通知がないので設定後に指定する)
+      this.DataContext = this;
     }
 
     public string pluginText

@@ -67,13 +67,13 @@ namespace MeshMapTool.view {
 
     private void createIPCChannel() {
       System.Runtime.Remoting.Channels.ChannelServices.RegisterChannel(
-        new System.Runtime.Remoting.Channels.Ipc.IpcServerChannel("jp.go.lorrivel.MeshMapToolChannel"), true);
+        new System.Runtime.Remoting.Channels.Ipc.IpcServerChannel("jp.go.lorrivel.MeshMapToolChannel"), false);
       this.ipcObjectForServer = new RemoteTranceObject.IpcObject();
       this.ipcObjectForServer.OnTrance += new RemoteTranceObject.IpcObject.CallEventHandler(this.ipcObject_OnTrance);
       System.Runtime.Remoting.RemotingServices.Marshal(this.ipcObjectForServer, "BuzaiSend", typeof(RemoteTranceObject.IpcObject));
 
       System.Runtime.Remoting.Channels.ChannelServices.RegisterChannel(
-        new System.Runtime.Remoting.Channels.Ipc.IpcClientChannel(), true);
+        new System.Runtime.Remoting.Channels.Ipc.IpcClientChannel(), false);
       this.ipcObjectForClient = (RemoteTranceObject.IpcObject)Activator.GetObject(typeof(RemoteTranceObject.IpcObject), "ipc://jp.go.lorrivel.FacilityInspectionChannel/BuzaiSend");
     }
 

@@ -152,7 +152,7 @@ namespace MeshMapTool.viewmodel
         }
         public void SetVisibleBackSide(bool ShowBackSide)
         {
-            OpenGlControlViewModel.SetEnableCulling(ShowBackSide);
+            OpenGlControlViewModel.SetEnableCulling(!ShowBackSide);
         }
         public void SetVisibleSelectFlame(bool ShowSelectFlame)
         {

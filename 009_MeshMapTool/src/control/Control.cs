@@ -1,0 +1,4 @@
+// MainWindow imports this namespace; nothing in it is used.
+namespace MeshMapTool.control
+{
+}
