@@ -85,12 +85,12 @@ namespace FacilityInspection
             try
             {
                 // EXIF GPS tags: 1 is latitude N/S, 2 is latitude as three rationals. A missing
-                // tag makes GetPropertyItem throw ArgumentException, which becomes null.
+                // tag makes GetPropertyItem throw (ArgumentException; under Mono a plain Exception), which becomes null.
                 PropertyItem propItemRef = targetImg.GetPropertyItem(1);
                 PropertyItem propItem = targetImg.GetPropertyItem(2);
                 return ExifGpsToFloat(propItemRef, propItem);
             }
-            catch (ArgumentException)
+            catch (Exception)
             {
                 return null;
             }
@@ -108,7 +108,7 @@ namespace FacilityInspection
                 PropertyItem propItem = targetImg.GetPropertyItem(4);
                 return ExifGpsToFloat(propItemRef, propItem);
             }
-            catch (ArgumentException)
+            catch (Exception)
             {
                 return null;
             }
@@ -159,7 +159,7 @@ namespace FacilityInspection
                 uint denominator = BitConverter.ToUInt32(propItem.Value, 4);
                 return (float)numerator / (float)denominator;
             }
-            catch (ArgumentException)
+            catch (Exception)
             {
                 return null;
             }
@@ -178,7 +178,7 @@ namespace FacilityInspection
                 uint denominator = BitConverter.ToUInt32(propItem.Value, 4);
                 return (float)numerator / (float)denominator;
             }
-            catch (ArgumentException)
+            catch (Exception)
             {
                 return null;
             }

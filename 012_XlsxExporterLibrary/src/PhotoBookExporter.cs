@@ -251,10 +251,10 @@ namespace XlsxExporterLibrary
                                          worksheet.CopyTo(workbook, pname);
                                      });
                 ret = true;
-            }
 
-            //テンプレートなどの不要となるシートの削除
-            workbook.Worksheets.Delete(szBSheetName);
+                //テンプレートなどの不要となるシートの削除
+                workbook.Worksheets.Delete(szBSheetName);
+            }
 
             return ret;
         }

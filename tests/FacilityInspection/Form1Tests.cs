@@ -404,7 +404,7 @@ namespace Tests.FacilityInspection
                 Assert.NotEqual(IntPtr.Zero, form.Handle);
                 typeof(Form1).GetMethod("CreateIpcChannel", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
                 var meshMapTool = (RemoteTranceObject.IpcObject)Activator.GetObject(typeof(RemoteTranceObject.IpcObject), "ipc://jp.go.lorrivel.FacilityInspectionChannel/BuzaiSend");
-                meshMapTool.DataTrance("P1");
+                Assert.True(Task.Run(() => meshMapTool.DataTrance("P1")).Wait(TimeSpan.FromSeconds(10)));
                 var parts = Field<ListBox>(form, "partsListBox");
                 for (var end = DateTime.Now.AddSeconds(10); (parts.SelectedItem as InspectionDataSet.PartsDataTableRow)?.Name != "P1" && DateTime.Now < end;)
                 {

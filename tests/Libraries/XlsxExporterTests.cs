@@ -177,6 +177,22 @@ namespace Tests.Libraries
         }
 
         [Fact]
+        public void PhotoBookExporter_TemplateWithoutBaseSheet_SaysTheCopyFailed()
+        {
+            string template = Template(book => book.AddWorksheet("ひな形"));
+            var exporter = new PhotoBookExporter(template, Path.Combine(temp, "写真帳_Block1.xlsx"), temp)
+            {
+                dicPartsID2Name = new Dictionary<int, string> { { 1, "主桁G1" } },
+                dicParts2Level = new Dictionary<string, string>(),
+                dicParts2InspMemo = new Dictionary<string, string>(),
+                dicParts2arPhotoFiles = new Dictionary<string, List<string>>(),
+            };
+
+            var e = Assert.ThrowsAny<Exception>(() => exporter.OutputResults());
+            Assert.Contains("ひな形シートの複製に失敗しました。", e.Message);
+        }
+
+        [Fact]
         public void PartsInfoExporter_WritesThePartAndStacksItsPhotos()
         {
             string template = Template(book => book.AddWorksheet("部材属性").Column("D").Width = 50);
