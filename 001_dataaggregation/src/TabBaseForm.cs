@@ -151,7 +151,9 @@ namespace dataaggregation
                 == DialogResult.Yes)
             {
                 // Opens the written file with the program associated with its extension.
-                Process.Start(szFileName);
+                // Mono does not hand a file to the desktop's opener: under Linux xdg-open is started with it.
+                if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("xdg-open", "\"" + szFileName + "\"");
+                else Process.Start(szFileName);
             }
         }
     }

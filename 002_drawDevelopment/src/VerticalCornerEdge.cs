@@ -126,7 +126,7 @@ namespace drawDevelopment
             else if (cornerPosition == ElementSetter.cornerPosit.UpRight)
             {
                 // The wide rectangle's outline comes before the narrow one here, the reverse of
-                // the Down corners.
+                // the Left corners.
                 drawArea.Add(new[]{new  Point((int)(PileHeadPosition.X + (Length / 2f + BH * 1f)),
                                                 (int)(PileHeadPosition.Y + (BW / 2f + BH * 2.5f))),
                                   new Point((int)(PileHeadPosition.X + (Length / 2f + BH * 2f)),

@@ -118,18 +118,17 @@ namespace FacilityInspection
         }
 
         /// <summary>
-        /// MeshMapToolとの部材連携（Mono では ensureSecurity を使えない）
+        /// MeshMapToolとの部材連携（MeshMapTool と同じく ensureSecurity なし。Mono では true にできない）
         /// </summary>
         private void CreateIpcChannel()
         {
-            bool ensureSecurity = Type.GetType("Mono.Runtime") == null;
             ipcChannels.Add(new IpcServerChannel("jp.go.lorrivel.FacilityInspectionChannel"));
-            ChannelServices.RegisterChannel(ipcChannels[0], ensureSecurity);
+            ChannelServices.RegisterChannel(ipcChannels[0], false);
             ipcServer = new RemoteTranceObject.IpcObject();
             ipcServer.OnTrance += e => BeginInvoke((Action)(() => SelectSection(e.Field, null)));
             RemotingServices.Marshal(ipcServer, "BuzaiSend", typeof(RemoteTranceObject.IpcObject));
             ipcChannels.Add(new IpcClientChannel(new Hashtable { ["name"] = "ipc client" }, null));
-            ChannelServices.RegisterChannel(ipcChannels[1], ensureSecurity);
+            ChannelServices.RegisterChannel(ipcChannels[1], false);
             ipcClient = (RemoteTranceObject.IpcObject)Activator.GetObject(typeof(RemoteTranceObject.IpcObject), "ipc://jp.go.lorrivel.MeshMapToolChannel/BuzaiSend");
         }
 

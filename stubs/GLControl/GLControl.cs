@@ -10,17 +10,11 @@ namespace OpenTK
 {
     public class GLControl : UserControl
     {
-        private readonly GraphicsMode mode;
         private IWindowInfo windowInfo;
         private IGraphicsContext context;
 
-        public GLControl() : this(GraphicsMode.Default)
+        public GLControl()
         {
-        }
-
-        public GLControl(GraphicsMode mode)
-        {
-            this.mode = mode;
             // GL draws the whole client area: no background erase, no GDI double buffer.
             SetStyle(ControlStyles.Opaque | ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint, true);
             DoubleBuffered = false;
@@ -48,7 +42,7 @@ namespace OpenTK
         {
             Toolkit.Init();
             windowInfo = Utilities.CreateWindowsWindowInfo(Handle);
-            context = new GraphicsContext(mode, windowInfo);
+            context = new GraphicsContext(GraphicsMode.Default, windowInfo);
             context.MakeCurrent(windowInfo);
             ((IGraphicsContextInternal)context).LoadAll();
             base.OnHandleCreated(e);

@@ -17,8 +17,6 @@ namespace g3
 
     public interface IMesh
     {
-        int VertexCount { get; }
-        int TriangleCount { get; }
         bool HasVertexColors { get; }
         bool HasVertexNormals { get; }
         bool HasVertexUVs { get; }
@@ -26,7 +24,6 @@ namespace g3
         Vector3f GetVertexNormal(int i);
         Vector3f GetVertexColor(int i);
         Vector2f GetVertexUV(int i);
-        NewVertexInfo GetVertexAll(int i);
         Index3i GetTriangle(int i);
         IEnumerable<int> VertexIndices();
         IEnumerable<int> TriangleIndices();

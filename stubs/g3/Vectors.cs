@@ -43,11 +43,6 @@ namespace g3
         {
             return new Vector3f((float)v.x, (float)v.y, (float)v.z);
         }
-
-        public override string ToString()
-        {
-            return string.Format("{0} {1} {2}", x, y, z);
-        }
     }
 
     public struct Vector3d
@@ -96,11 +91,6 @@ namespace g3
         public static Vector3d operator *(Vector3d a, double f)
         {
             return new Vector3d(a.x * f, a.y * f, a.z * f);
-        }
-
-        public override string ToString()
-        {
-            return string.Format("{0} {1} {2}", x, y, z);
         }
     }
 

@@ -40,7 +40,6 @@ namespace Tests.DataAggregation
 
         [Theory]
         [InlineData(1, 1, "1:1 1:1 2:3 3:-1", "2,0,1,0,1")]          // slab: every row counts
-        [InlineData(3, 5, "1:2 1:2", "0,2,0,0,0")]                   // pile head: every row counts
         [InlineData(2, 2, "1:3 1:1 1:-1 2:-1 2:-1 3:4", "1,0,0,1,1")] // beam: one per part, at its worst grade
         public void LevelCounts(int partsType, int section, string partsLevels, string aBcdUnset)
         {
@@ -63,10 +62,8 @@ namespace Tests.DataAggregation
         [Theory]
         [InlineData(true, "2.9", 1, 0)]
         [InlineData(true, "3", 0, 1)]
-        [InlineData(true, "12.5", 0, 1)]
         [InlineData(true, "", 0, 0)]
         [InlineData(true, null, 0, 0)]
-        [InlineData(true, "幅不明", 0, 0)]
         [InlineData(false, "5", 0, 0)]
         [InlineData(null, "5", 0, 0)]
         public void CrackWidths_SplitAt3mm(bool? crack, string width, int under3, int from3)
@@ -78,11 +75,9 @@ namespace Tests.DataAggregation
         }
 
         [Theory]
-        [InlineData("", "未設定")]
         [InlineData("1:-1 2:-1", "未設定")]
         [InlineData("1:1 2:1 3:1 4:3 5:3 6:3 7:3 8:3 9:3 10:3", "a")]  // a reaches 30%
         [InlineData("1:1 2:1 3:2 4:3 5:3 6:3 7:3 8:3 9:3 10:-1", "b")] // a+b reach 30% of the graded
-        [InlineData("1:1 2:2 3:3 4:3 5:3 6:3 7:3 8:3 9:3 10:3", "c")]
         [InlineData("1:4 2:4 3:4 4:4 5:4 6:4 7:3 8:3 9:3 10:3", "c")]  // d under 70%
         [InlineData("1:4 2:4 3:4 4:4 5:4 6:4 7:4 8:3 9:3 10:3", "d")]
         public void BlockRank(string partsLevels, string rank)

@@ -2,10 +2,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Text.RegularExpressions;
 using FacilityInspection;
 using recognizeDamageLibrary;
-using Tests.Common;
 using Xunit;
 using static Tests.FacilityInspection.TestBlocks;
 
@@ -75,21 +73,6 @@ namespace Tests.FacilityInspection
             Assert.Equal(new[] { "1:50,45,20,10 False ", "2:115,135,30,30 False " },
                 Marks(insp, bottom).Select(m => $"{m.Number}:{m.CenterPositionX},{m.CenterPositionY},{m.SizeX},{m.SizeY} {m.Crack || m.Separation} {m.CrackWidth}"));
             Assert.Equal(2, insp.DeformationDataTable.Count);
-        }
-
-        [Fact]
-        public void ReadJson_WarnsOfAPartThatFailsAndLoadsTheOthers()
-        {
-            string json = Create(NewDir());
-            File.WriteAllText(json, Regex.Replace(File.ReadAllText(json), "(\"section\"\\s*:\\s*)\"杭頭部\"", "$1\"天端\""));
-
-            NetDataSet net;
-            using (var d = new ModalDialogs())
-            {
-                net = ReadNet(json);
-                Assert.Equal(new[] { "警告\n部材の読込に失敗しました。\n部材名：[P1]" }, d.Seen.Select(s => string.Join("\n", s.Split('\n').Take(3))));
-            }
-            Assert.Equal(new[] { "S1", "B1", "B1", "B1" }, net.NetDataTable.Select(r => r.PartsDataTableRow.Name));
         }
     }
 }

@@ -392,30 +392,45 @@ namespace Tests.FacilityInspection
         }
 
         /// <summary>
-        /// 連携プラグインがあると MeshMapTool から届いた部材名でその部材を選ぶ（Load はライセンスで止まるので、
-        /// Load が呼ぶ CreateIpcChannel を直に呼ぶ）。終了すると変更の保存を尋ね、チャンネルを外す。
+        /// 連携プラグインがあると MeshMapTool から届いた部材名でその部材を選び、選んだ部材名を MeshMapTool へ送る
+        /// （Load はライセンスで止まるので、Load が呼ぶ CreateIpcChannel を直に呼ぶ）。終了すると変更の保存を尋ね、チャンネルを外す。
         /// </summary>
         [Fact]
         public void Ipc_PartNameFromMeshMapToolSelectsThePartAndExitSavesTheChanges()
         {
-            using (var form = NewInspection())
-            using (var d = new ModalDialogs())
+            // MeshMapTool の受け口のポート。このプロセスの BuzaiSend は Form1 のものなので、Form1 が MeshMapTool へ送る部材名も Form1 自身に届く
+            var meshMapToolChannel = (System.Runtime.Remoting.Channels.IChannel)Activator.CreateInstance(Type.GetType("System.Runtime.Remoting.Channels.Ipc.IpcServerChannel, System.Runtime.Remoting, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089"),
+                "meshmaptool", "jp.go.lorrivel.MeshMapToolChannel");
+            System.Runtime.Remoting.Channels.ChannelServices.RegisterChannel(meshMapToolChannel, false);
+            try
             {
-                Assert.NotEqual(IntPtr.Zero, form.Handle);
-                typeof(Form1).GetMethod("CreateIpcChannel", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
-                var meshMapTool = (RemoteTranceObject.IpcObject)Activator.GetObject(typeof(RemoteTranceObject.IpcObject), "ipc://jp.go.lorrivel.FacilityInspectionChannel/BuzaiSend");
-                Assert.True(Task.Run(() => meshMapTool.DataTrance("P1")).Wait(TimeSpan.FromSeconds(10)));
-                var parts = Field<ListBox>(form, "partsListBox");
-                for (var end = DateTime.Now.AddSeconds(10); (parts.SelectedItem as InspectionDataSet.PartsDataTableRow)?.Name != "P1" && DateTime.Now < end;)
+                using (var form = NewInspection())
+                using (var d = new ModalDialogs())
                 {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(20);
-                }
-                Assert.Equal("P1", ((InspectionDataSet.PartsDataTableRow)parts.SelectedItem).Name);
+                    Assert.NotEqual(IntPtr.Zero, form.Handle);
+                    typeof(Form1).GetMethod("CreateIpcChannel", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                    var received = new System.Collections.Concurrent.BlockingCollection<string>();
+                    Field<RemoteTranceObject.IpcObject>(form, "ipcServer").OnTrance += e => received.Add(e.Field);
+                    var meshMapTool = (RemoteTranceObject.IpcObject)Activator.GetObject(typeof(RemoteTranceObject.IpcObject), "ipc://jp.go.lorrivel.FacilityInspectionChannel/BuzaiSend");
+                    Assert.True(Task.Run(() => meshMapTool.DataTrance("P1")).Wait(TimeSpan.FromSeconds(10)));
+                    var parts = Field<ListBox>(form, "partsListBox");
+                    for (var end = DateTime.Now.AddSeconds(10); (parts.SelectedItem as InspectionDataSet.PartsDataTableRow)?.Name != "P1" && DateTime.Now < end;)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(20);
+                    }
+                    Assert.Equal("P1", ((InspectionDataSet.PartsDataTableRow)parts.SelectedItem).Name);
+                    // MeshMapTool からの 1 件と、選んだ部材を MeshMapTool へ送った 1 件
+                    Assert.True(received.TryTake(out _, TimeSpan.FromSeconds(10)) && received.TryTake(out var sent, TimeSpan.FromSeconds(10)) && sent == "P1");
 
-                d.Answer = f => f.DialogResult = DialogResult.Yes;
-                Click(form, "exitMenuItem");
-                Assert.Contains(d.Seen, s => s.Contains("変更を保存しますか？"));
+                    d.Answer = f => f.DialogResult = DialogResult.Yes;
+                    Click(form, "exitMenuItem");
+                    Assert.Contains(d.Seen, s => s.Contains("変更を保存しますか？"));
+                }
+            }
+            finally
+            {
+                System.Runtime.Remoting.Channels.ChannelServices.UnregisterChannel(meshMapToolChannel);
             }
             Assert.True(File.Exists(Path.Combine(blockDir, "BlockTree_1.xml")));
             Assert.DoesNotContain(System.Runtime.Remoting.Channels.ChannelServices.RegisteredChannels, c => c.ChannelName == "jp.go.lorrivel.FacilityInspectionChannel");

@@ -117,10 +117,6 @@ namespace dataaggregation.DataSet {
                 }
             }
 
-            public void AddBlockDataTableRow(BlockDataTableRow row) {
-                this.Rows.Add(row);
-            }
-
             protected override global::System.Data.DataTable CreateInstance() {
                 return new BlockDataTableDataTable();
             }
@@ -134,10 +130,6 @@ namespace dataaggregation.DataSet {
                                 this.columnId}, true));
                 this.columnId.AllowDBNull = false;
                 this.columnId.Unique = true;
-            }
-
-            public BlockDataTableRow NewBlockDataTableRow() {
-                return ((BlockDataTableRow)(this.NewRow()));
             }
 
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
@@ -195,10 +187,6 @@ namespace dataaggregation.DataSet {
                 }
             }
 
-            public void AddPartsDataTableRow(PartsDataTableRow row) {
-                this.Rows.Add(row);
-            }
-
             protected override global::System.Data.DataTable CreateInstance() {
                 return new PartsDataTableDataTable();
             }
@@ -215,10 +203,6 @@ namespace dataaggregation.DataSet {
                 this.columnId.AllowDBNull = false;
                 this.columnId.Unique = true;
                 this.columnPartsType.AllowDBNull = false;
-            }
-
-            public PartsDataTableRow NewPartsDataTableRow() {
-                return ((PartsDataTableRow)(this.NewRow()));
             }
 
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
@@ -567,10 +551,6 @@ namespace dataaggregation.DataSet {
                 set {
                     this[this.tablePartsDataTable.NameColumn] = value;
                 }
-            }
-
-            public bool IsNameNull() {
-                return this.IsNull(this.tablePartsDataTable.NameColumn);
             }
 
         }
