@@ -301,7 +301,7 @@ namespace FacilityInspection
             var section = CurrentSection;
             deformationListBox.DataSource = section == null ? new List<InspectionDataSet.DeformationDataTableRow>() : inspectionDataSet.DeformationDataTable.Where(d => d.RowState != DataRowState.Deleted && d.Inspection == section.Id).OrderBy(d => d.Number).ToList();
             deformationListBox.DisplayMember = "Number";
-            canvas.Invalidate();
+            deformationListBox_SelectedIndexChanged(deformationListBox, EventArgs.Empty); // Mono では空の一覧にしても SelectedIndexChanged が来ない
         }
 
         private void deformationListBox_SelectedIndexChanged(object sender, EventArgs e)
@@ -509,16 +509,18 @@ namespace FacilityInspection
                 MessageBox.Show("位置情報付きの写真がありません。", Text);
                 return;
             }
-            // 世界座標(mm)と展開図座標の対応は、世界座標を持つ最初の部材の外形から求める
-            var parts = netDataSet.PartsDataTable.First(p => p.WorldCoordMaxX > p.WorldCoordMinX && p.WorldCoordMaxY > p.WorldCoordMinY);
-            var rect = DeformationDrawer.GetBuzaiRect(parts);
-            double rateX = rect.Width / (parts.WorldCoordMaxX - parts.WorldCoordMinX), rateY = rect.Height / (parts.WorldCoordMaxY - parts.WorldCoordMinY);
+            // 展開図の縮尺は部材ごとに違うので、世界座標(mm)と展開図座標の対応は写真ごとに、その点を外形に含む（なければ最も近い）部材の
+            // 最初の区分（梁では下面部）の矩形から求める
+            var located = netDataSet.PartsDataTable.Where(p => p.WorldCoordMaxX > p.WorldCoordMinX && p.WorldCoordMaxY > p.WorldCoordMinY).ToList();
             var block = netDataSet.BlockDataTable[0];
             foreach (var photo in photoUtils.OriginalPhotoItemsList)
             {
                 var xy = PluginUtility.Laton2RotateXY(FindPlugin(null, GeodeticPluginName), photo.lat, photo.lon, block.GeodeticDirection, block.GeodeticOriginLatitude, block.GeodeticOriginLongitude);
                 photo.SetWorldCoord(xy.x, xy.y);
-                photo.MakeDispCoord(parts.WorldCoordMinX - rect.X / rateX, parts.WorldCoordMinY - rect.Y / rateY, rateX, rateY);
+                var parts = located.OrderBy(p => Math.Max(Math.Max(p.WorldCoordMinX - photo.worldCoord_x, photo.worldCoord_x - p.WorldCoordMaxX), Math.Max(p.WorldCoordMinY - photo.worldCoord_y, photo.worldCoord_y - p.WorldCoordMaxY))).First();
+                var net = parts.GetNetDataTableRows()[0];
+                double rateX = net.NetWidth / (parts.WorldCoordMaxX - parts.WorldCoordMinX), rateY = net.NetHeight / (parts.WorldCoordMaxY - parts.WorldCoordMinY);
+                photo.MakeDispCoord(parts.WorldCoordMinX - net.NetX / rateX, parts.WorldCoordMinY - net.NetY / rateY, rateX, rateY);
             }
             originalPhotos = photoUtils.OriginalPhotoItemsList;
             canvas.Invalidate();

@@ -218,6 +218,12 @@ namespace Tests.FacilityInspection
                 var row = Inspection(form).DeformationDataTable.Single(r => r.Number == 2);
                 Assert.True(row.Crack);
                 Assert.Equal("0.3", row.CrackWidth);
+                // 変状のない区分に移ると種類とひび割れ幅の表示が消える
+                Select(form, "S1", "床版");
+                Assert.Empty(Field<CheckedListBox>(form, "kindsCheckedListBox").CheckedItems);
+                Assert.Equal("", Field<TextBox>(form, "crackWidthTextBox").Text);
+                Select(form, "B1", "下面部");
+                deformations.SelectedIndex = 1;
 
                 Click(form, "deleteMenuItem");
                 Assert.Equal(DataRowState.Detached, row.RowState);
@@ -268,22 +274,20 @@ namespace Tests.FacilityInspection
         {
             var photos = Path.Combine(root, "photos");
             Directory.CreateDirectory(photos);
-            // 原点 (35°, 139°) から南へ 1m・東へ 3m で撮った写真。ブロックは 90 度回っているので世界座標は (1000mm, 3000mm) あたり
-            const double metre = 180.0 / Math.PI / 6378137.0;
-            WriteGpsJpeg(Path.Combine(photos, "gps.jpg"), 35.0 - 1.0 * metre, 139.0 + 3.0 * metre / Math.Cos(35.0 * Math.PI / 180.0));
+            // 原点 (35°, 139°) から南へ 1m・東へ 3m と、南へ 9.5m・東へ 1.2m で撮った写真。ブロックは 90 度回っているので
+            // 世界座標は (1000mm, 3000mm) あたり（床版 S1 の下）と (9500mm, 1200mm) あたり（杭 P1 の下）
+            const double metre = 180.0 / Math.PI / 6378137.0, east = metre / 0.819152; // cos 35°
+            WriteGpsJpeg(Path.Combine(photos, "s1.jpg"), 35.0 - 1.0 * metre, 139.0 + 3.0 * east);
+            WriteGpsJpeg(Path.Combine(photos, "p1.jpg"), 35.0 - 9.5 * metre, 139.0 + 1.2 * east);
             using (var form = NewInspection())
             using (var d = new ModalDialogs())
             {
                 d.Answer = f => { if (IsCommonDialog(f)) Pick(f, photos); else f.Close(); };
                 Click(form, "gpsPhotoMenuItem");
-                var photo = Field<List<OriginalPhotoItem>>(form, "originalPhotos").Single();
-                // EXIF の緯度・経度は float で読まれる（経度で 1m ほど丸まる）ので、読まれた値から世界座標を求める
-                var north = (photo.lat - 35.0) / metre;
-                var east = (photo.lon - 139.0) / metre * Math.Cos(35.0 * Math.PI / 180.0);
-                // S1 は世界座標 (0,0)-(4000,4000)mm が展開図の (10,10)-(90,90)
-                Assert.Equal(10 + -north * 1000 * 0.02, photo.dispCoord_x, 1);
-                Assert.Equal(10 + east * 1000 * 0.02, photo.dispCoord_y, 1);
-                Assert.InRange(photo.dispCoord_x, 25, 35);
+                var placed = Field<List<OriginalPhotoItem>>(form, "originalPhotos").ToDictionary(p => Path.GetFileName(p.fileName), p => p.dispCoordPointF);
+                // S1 は展開図の (10,10)-(90,90) に 0.02px/mm、P1 は (210,10)-(290,90) に 0.04px/mm で描かれている
+                Assert.True(new RectangleF(10, 10, 80, 80).Contains(placed["s1.jpg"]), placed["s1.jpg"].ToString());
+                Assert.True(new RectangleF(210, 10, 80, 80).Contains(placed["p1.jpg"]), placed["p1.jpg"].ToString());
             }
         }
 
