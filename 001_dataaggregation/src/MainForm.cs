@@ -230,6 +230,7 @@ namespace dataaggregation
                 form.PluginNames.Add(plugins[i].Name);
             }
             form.ShowDialog(this);
+            form.Dispose();
         }
 
         private void selectButton_Click(object sender, EventArgs e)
@@ -251,6 +252,7 @@ namespace dataaggregation
             {
                 this.aggregationTargetFolderTextBox.Text = ofd.FileName;
             }
+            ofd.Dispose();
         }
 
         // 読み込みボタンクリック

@@ -119,8 +119,8 @@ namespace dataaggregation
         {
             cimDataGridView.Rows.Clear();
             // All rows are added in one call first, then filled by index, so the count must equal
-            // the list length.
-            cimDataGridView.Rows.Add(arAggregationByCIM.Count());
+            // the list length. An empty list adds none, as Add refuses a count of zero.
+            if (arAggregationByCIM.Any()) cimDataGridView.Rows.Add(arAggregationByCIM.Count());
 
             for (int nRow = 0; nRow < arAggregationByCIM.Count(); nRow++)
             {

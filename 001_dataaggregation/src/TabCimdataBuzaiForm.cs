@@ -84,8 +84,9 @@ namespace dataaggregation
         {
             cimDataGridView.Rows.Clear();
             // Rows are added first and then filled by index. The cell order must match the
-            // designer's column order: coordinate, beam, slab, pile, comment.
-            cimDataGridView.Rows.Add(arAggregationByCIM.Count());
+            // designer's column order: coordinate, beam, slab, pile, comment. An empty list adds
+            // none, as Add refuses a count of zero.
+            if (arAggregationByCIM.Any()) cimDataGridView.Rows.Add(arAggregationByCIM.Count());
 
             for (int nPos = 0; nPos < arAggregationByCIM.Count(); nPos++)
             {
@@ -127,10 +128,11 @@ namespace dataaggregation
                     {
                         CAggregationByCIMBuzai_Item item = arCurDataRow[nPos];
 
-                        // Only the comment is quoted, so commas in a remark stay inside one field.
+                        // Only the comment is quoted, with its quotes doubled, so commas in a remark
+                        // stay inside one field.
                         sw.WriteLine(string.Format("{1}{0}{2}{0}{3}{0}{4}{0}{5}{0}\"{6}\"", DEF_DELIMITER,
                                                    item.BuzaiCoord, item.BeamLevel, item.SlabLevel, item.PileLevel,
-                                                   strYearMonth, item.Comment));
+                                                   strYearMonth, item.Comment.Replace("\"", "\"\"")));
                     }
                 }
                 bRet = true;

@@ -122,9 +122,9 @@ namespace dataaggregation
         private void displayCrackGridData(List<CAggregationByCrackWidth_Item> arAggregationByCrackWidth)
         {
             // Rows are added in bulk and then filled by index, so the count must equal the list
-            // length.
+            // length. An empty list adds none, as Add refuses a count of zero.
             crackDataGridView.Rows.Clear();
-            crackDataGridView.Rows.Add(arAggregationByCrackWidth.Count());
+            if (arAggregationByCrackWidth.Any()) crackDataGridView.Rows.Add(arAggregationByCrackWidth.Count());
 
             for (int nRow = 0; nRow < arAggregationByCrackWidth.Count(); nRow++)
             {

@@ -128,8 +128,8 @@ namespace dataaggregation
         {
             this.henjyoDataGridView.Rows.Clear();
             // All rows are added in one call before the cells are filled, so the loop can index
-            // Rows by the list position.
-            this.henjyoDataGridView.Rows.Add(arAggregationByHenjyo.Count());
+            // Rows by the list position. An empty list adds none, as Add refuses a count of zero.
+            if (arAggregationByHenjyo.Any()) this.henjyoDataGridView.Rows.Add(arAggregationByHenjyo.Count());
 
             for (int lpCnt = 0; lpCnt < arAggregationByHenjyo.Count(); lpCnt++)
             {

@@ -118,7 +118,7 @@ namespace dataaggregation
         private void displayLevelGridData(List<CAggregationByLevel_Item> arCurDataRow)
         {
             this.levelDataGridView.Rows.Clear();
-            this.levelDataGridView.Rows.Add(arCurDataRow.Count());
+            if (arCurDataRow.Any()) this.levelDataGridView.Rows.Add(arCurDataRow.Count());
 
             for (int lpCnt = 0; lpCnt < arCurDataRow.Count(); lpCnt++)
             {

@@ -131,6 +131,7 @@ namespace photoAnalyzeLauncher
                 Properties.Settings.Default.WorkingDirectory = this.WorkingDirectoryPathTextBox.Text;
                 Properties.Settings.Default.Save();
             }
+            dialog.Dispose();
         }
 
         /// <summary>
