@@ -106,6 +106,8 @@ namespace explodedLibrary
             // The lists are emptied in place rather than replaced, so any other holder of the same
             // list instances sees them emptied too.
             this.Number = 0;
+            this.PileShape = null;
+            this.Filename = null;
             this.PartsType.Clear();
             this.BlockArea.Clear();
             this.AdjustCoord = new MyVector3D(0.0, 0.0, 0.0);
@@ -122,6 +124,8 @@ namespace explodedLibrary
         public void Clone(Block rhs)
         {
             this.Number = rhs.Number;
+            this.PileShape = rhs.PileShape;
+            this.Filename = rhs.Filename;
             // The lists and vectors are shared with rhs, not copied. Changing a part or correction
             // through either block changes both.
             this.PartsType = rhs.PartsType;

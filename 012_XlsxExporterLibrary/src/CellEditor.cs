@@ -165,16 +165,16 @@ namespace XlsxExporterLibrary
             {
                 case BGCOLOR_ResultA:
                     
-                    // The row span reuses ResultAreaColumns as a row count. With the default of 1
-                    // the range is the single result cell.
-                    changeCellsColor(worksheet, writeRowIdx + WriteStartRow, writeCol, writeRowIdx + WriteStartRow + ResultAreaColumns[colIdx] - 1, writeCol, ColorA);
+                    // The color spans the ResultAreaColumns columns of the result cell. With the
+                    // default of 1 the range is the single result cell.
+                    changeCellsColor(worksheet, writeRowIdx + WriteStartRow, writeCol, writeRowIdx + WriteStartRow, writeCol + ResultAreaColumns[colIdx] - 1, ColorA);
                     break;
                 case BGCOLOR_ResultB:
-                    changeCellsColor(worksheet, writeRowIdx + WriteStartRow, writeCol, writeRowIdx + WriteStartRow + ResultAreaColumns[colIdx] - 1, writeCol, ColorB);
+                    changeCellsColor(worksheet, writeRowIdx + WriteStartRow, writeCol, writeRowIdx + WriteStartRow, writeCol + ResultAreaColumns[colIdx] - 1, ColorB);
                     
                     break;
                 case BGCOLOR_ResultC:
-                    changeCellsColor(worksheet, writeRowIdx + WriteStartRow, writeCol, writeRowIdx + WriteStartRow + ResultAreaColumns[colIdx] - 1, writeCol, ColorC);
+                    changeCellsColor(worksheet, writeRowIdx + WriteStartRow, writeCol, writeRowIdx + WriteStartRow, writeCol + ResultAreaColumns[colIdx] - 1, ColorC);
                     break;
                 default:
                     break;

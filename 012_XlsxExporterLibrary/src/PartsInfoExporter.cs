@@ -64,7 +64,7 @@ namespace XlsxExporterLibrary
 
                 if (parts != null && parts.InspectionDate.HasValue)
                 {
-                    sheet.Cell("D6").Value = parts.InspectionDate.Value.ToString("yyyy/MM/dd");
+                    sheet.Cell("D6").Value = parts.InspectionDate.Value.ToString("yyyy/MM/dd", System.Globalization.CultureInfo.InvariantCulture);
                 }
 
                 setStringFormat(sheet.Cell("D7")).Value = parts?.Level;

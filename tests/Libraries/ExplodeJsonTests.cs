@@ -71,5 +71,14 @@ namespace Tests.Libraries
                 File.Delete(file);
             }
         }
+
+        [Fact]
+        public void Clone_CopiesThePileShapeAndTheBitmapFile()
+        {
+            var copy = new Block(1) { PileShape = "矩形", Filename = "Image_1.png" };
+            copy.Clone(new Block(2) { PileShape = "円形", Filename = "Image_2.png" });
+
+            Assert.Equal(new object[] { 2, "円形", "Image_2.png" }, new object[] { copy.Number, copy.PileShape, copy.Filename });
+        }
     }
 }

@@ -51,6 +51,11 @@ namespace Tests.Libraries
                     {
                         Assert.Contains(found, box => Near(FromBottom(mark), box, 8));
                     }
+                    // The same instance on a picture with no marks finds none.
+                    using (var blank = Picture(g => { }))
+                    {
+                        Assert.Empty(recognizer.GetDamageInfo(blank));
+                    }
                 }
                 using (var recognizer = new RecognizeDamage())
                 {

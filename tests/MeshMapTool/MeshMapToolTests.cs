@@ -34,6 +34,25 @@ namespace Tests.MeshMapTool
         }
 
         [Fact]
+        public void Labelling_JoinsCellsWhoseLabelsMergeThroughAChain()
+        {
+            var container = new MeshContainer();
+            container.CreateContainer(new Vector3f(0, 0, 0), new Vector3f(8, 8, 1), new Vector3f(1, 1, 1));
+            var up = new Vector3f(0, 0, 1);
+            // One connected region, labelled 1, 2 and 3 along its first row: (3,1) merges 3 into 2,
+            // and (2,2) later merges 2 into 1.
+            var cells = new[] { new[] { 0, 0 }, new[] { 2, 0 }, new[] { 4, 0 }, new[] { 0, 1 }, new[] { 3, 1 }, new[] { 1, 2 }, new[] { 2, 2 } };
+            for (int i = 0; i < cells.Length; i++)
+            {
+                container.AddTriangle(0, i, up, new Vector3f(cells[i][0] + 0.5f, cells[i][1] + 0.5f, 0.5f));
+            }
+            container.AssortTriangleForAxis();
+            container.Labling();
+
+            Assert.Equal(new[] { 7 }, container.GetAllLabel(MeshContainer.Z).Values);
+        }
+
+        [Fact]
         public void OpenObj_SplitsMeshesPerMaterialAndFindsTheTexture()
         {
             var dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());

@@ -183,9 +183,11 @@ namespace MeshMapTool.util {
                         for (int axis = 0; axis < XYZ; axis++) {
                             if (this.items.ContainsKey(x) && this.items[x].ContainsKey(y) && this.items[x][y].ContainsKey(z)) {
                                 int tmpLabel = items[x][y][z].GetLabel(axis);
-                                if (labelTable[axis].ContainsKey(tmpLabel)) {
-                                    items[x][y][z].SetLabel(axis, labelTable[axis][tmpLabel]);
+                                // Follow the chain of merges down to its root.
+                                while (labelTable[axis].ContainsKey(tmpLabel)) {
+                                    tmpLabel = labelTable[axis][tmpLabel];
                                 }
+                                items[x][y][z].SetLabel(axis, tmpLabel);
                             }
                         }
                     }
@@ -286,14 +288,19 @@ namespace MeshMapTool.util {
                     items[x][y][z].SetLabel(axis, minLebel);
                     for (int i = 1; i < labels.Count(); i++) {
                         if (labels[i] != minLebel) {
-                            // If the minimum label already maps to an older root, that root is
-                            // copied instead. For example, with 5→2 stored and neighbours {5,7}, 7
-                            // is mapped to 2. This resolves only one level, and earlier entries
-                            // are not updated afterwards.
-                            if (labelTable.ContainsKey(minLebel)) {
-                                labelTable[labels[i]] = labelTable[minLebel];
-                            } else {
-                                labelTable[labels[i]] = minLebel;
+                            // Both labels are followed to their roots and the larger root is mapped
+                            // to the smaller one, so no stored entry is overwritten. For example,
+                            // with 5→2 stored and neighbours {3,5}, 3 is mapped to 2.
+                            int root = minLebel;
+                            int other = labels[i];
+                            while (labelTable.ContainsKey(root)) {
+                                root = labelTable[root];
+                            }
+                            while (labelTable.ContainsKey(other)) {
+                                other = labelTable[other];
+                            }
+                            if (other != root) {
+                                labelTable[System.Math.Max(root, other)] = System.Math.Min(root, other);
                             }
                         }
                     }

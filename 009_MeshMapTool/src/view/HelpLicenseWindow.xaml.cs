@@ -17,9 +17,9 @@ namespace MeshMapTool.view {
 
     private void ReadLicenseFile() {
       Uri uri = new Uri("/resources/license.txt", UriKind.Relative);
-      System.IO.StreamReader sr = new System.IO.StreamReader(Application.GetResourceStream(uri).Stream);
-
-      this.textBox.Text = sr.ReadToEnd();
+      using (System.IO.StreamReader sr = new System.IO.StreamReader(Application.GetResourceStream(uri).Stream)) {
+        this.textBox.Text = sr.ReadToEnd();
+      }
     }
   }
 }

@@ -167,7 +167,7 @@ namespace recognizeDamageLibrary.inner
                     ShowWindow(img_dst);
                 }
 
-                DstBitmap = BitmapConverter.ToBitmap(img_dst);
+                using (var converted = BitmapConverter.ToBitmap(img_dst)) DstBitmap = converted;
 
                 Message = string.Format("threshold1={0}\r\nthreshold2={1}",
                     threshold1, threshold2);
@@ -204,7 +204,7 @@ namespace recognizeDamageLibrary.inner
                     ShowWindow(img_dst);
                 }
 
-                DstBitmap = BitmapConverter.ToBitmap(img_dst);
+                using (var converted = BitmapConverter.ToBitmap(img_dst)) DstBitmap = converted;
 
                 Message = string.Format("operatorSize={0}\r\nsigmaX={1}\r\nsigmaY={2}\r\nborderType={3}",
                     kSize, sigmaX, sigmaY, borderType);
@@ -351,7 +351,7 @@ namespace recognizeDamageLibrary.inner
                 // Pixels inside the range keep their original colour; all others become black.
                 Cv2.BitwiseAnd(img_src, img_src, dst, mask);
 
-                DstBitmap = BitmapConverter.ToBitmap(dst);
+                using (var converted = BitmapConverter.ToBitmap(dst)) DstBitmap = converted;
 
                 Message = string.Format("色相H   :({0}-{1})\r\n彩度S(%):({2}-{3})\r\n明度V(%):({4}-{5})",
                     hmin, hmax, smin, smax, vmin, vmax);
@@ -385,7 +385,7 @@ namespace recognizeDamageLibrary.inner
 
                 Cv2.CvtColor(img_src, img_gray, ColorConversionCodes.BGR2GRAY);
 
-                DstBitmap = BitmapConverter.ToBitmap(img_gray);
+                using (var converted = BitmapConverter.ToBitmap(img_gray)) DstBitmap = converted;
             }
             return true;
         }
@@ -418,7 +418,7 @@ namespace recognizeDamageLibrary.inner
                 // every non-zero pixel becomes 255.
                 Cv2.Threshold(dst_mat, thr_mat, thresh, maxval, type);
 
-                DstBitmap = BitmapConverter.ToBitmap(thr_mat);
+                using (var converted = BitmapConverter.ToBitmap(thr_mat)) DstBitmap = converted;
 
                 Message = string.Format("thresh={0}\r\nmaxval={1}\r\nthresholdTypes={2}",
                     thresh, maxval, type);
@@ -438,7 +438,7 @@ namespace recognizeDamageLibrary.inner
             {
                 //白は0、黒は255となる
                 Cv2.BitwiseNot(img_src, img_dst);
-                DstBitmap = BitmapConverter.ToBitmap(img_dst);
+                using (var converted = BitmapConverter.ToBitmap(img_dst)) DstBitmap = converted;
             }
             return true;
         }
@@ -470,7 +470,7 @@ namespace recognizeDamageLibrary.inner
                     ShowWindow(img_dst);
                 }
 
-                DstBitmap = BitmapConverter.ToBitmap(img_dst);
+                using (var converted = BitmapConverter.ToBitmap(img_dst)) DstBitmap = converted;
                 Message = string.Format("kSize={0}", ksize);
             }
             return true;
@@ -519,7 +519,7 @@ namespace recognizeDamageLibrary.inner
                     ShowWindow(img_dst);
                 }
 
-                DstBitmap = BitmapConverter.ToBitmap(img_dst);
+                using (var converted = BitmapConverter.ToBitmap(img_dst)) DstBitmap = converted;
                 Message = string.Format("min={0}\r\nmax={1}", min, max);
             }
             return true;
@@ -547,6 +547,8 @@ namespace recognizeDamageLibrary.inner
             //手順：エッジ検出 → ガウシアンフィルタ → ラベリング（変状収集用の矩形配列）
             // 　　 →変状矩形範囲の合成処理
 
+            // Each call collects afresh, so regions of an earlier image are not returned again.
+            DamageInfoArrays = new System.Collections.Generic.List<DamageEllipse>();
             DstBitmap = bitmap;
             // Order matters: each step reads DstBitmap and replaces it. The blur therefore acts on
             // the edge map and widens thin edges, so nearby fragments join into one component
@@ -556,8 +558,7 @@ namespace recognizeDamageLibrary.inner
 
             //ラベリング処理
             ConnectedComponents cc = ConnectedComponentsEx(DstBitmap);
-            // If labelling fails, nothing new is collected, but the list is still merged and
-            // returned with whatever it already holds.
+            // If labelling fails, nothing is collected and an empty list is returned.
             if (cc != null)
             {
                 // These are the sizes of the blurred image, which match the input, so the limits
@@ -700,7 +701,7 @@ namespace recognizeDamageLibrary.inner
                            InterpolationFlags.Cubic //計算手法
                            );
 
-                DstBitmap = BitmapConverter.ToBitmap(dstMat);
+                using (var converted = BitmapConverter.ToBitmap(dstMat)) DstBitmap = converted;
                 //最大辺,　必要な補正値をMessageプロパティに格納します
                 Message = string.Format("maxhw={0},補正値={1}", maxhw, basePer);
             }
@@ -716,6 +717,7 @@ namespace recognizeDamageLibrary.inner
             using (var window = new Window(windowname, img_dst, WindowFlags.FreeRatio))
             {
                 window.Resize(img_dst.Width, img_dst.Height);
+                Cv2.WaitKey();
             }
         }
     }
