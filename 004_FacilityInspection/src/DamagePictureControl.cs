@@ -201,7 +201,8 @@ namespace FacilityInspection
         }
 
         private void resetBlockImage(){
-            // Requires sectionImageDrawer to be set.
+            // Without a sectionImageDrawer (Load allows that) there are no cached images to swap.
+            if (this.sectionImageDrawer == null) return;
             var res = this.sectionImageDrawer.FindBlockImage(this.ViewScale);
             this.blockImageScale = res.Item1;
             this.blockImageOrigin = res.Item2;

@@ -97,6 +97,7 @@ namespace FacilityInspection
             //部材ごとのレベル
             var inspectionPartsQuery = from partsInspectionRow in
                                        (from inspectionRow in this.inspectionDataSet.InspectionDataTable.AsEnumerable()
+                                        where inspectionRow.PartsDataTableRow != null
                                         group inspectionRow by inspectionRow.PartsDataTableRow)
                                        select new { Key = partsInspectionRow.Key, PartsName = partsInspectionRow.Key.Name, Level = partsInspectionRow.OrderBy(item => item.Level, levelComparer).First().Level };
 

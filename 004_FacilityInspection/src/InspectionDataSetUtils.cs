@@ -75,13 +75,13 @@ namespace FacilityInspection {
             // 橋ブロックとして保存。
 
             foreach (var netBlockRow in netDataSet.BlockDataTable.AsEnumerable()) {
-                // Each block gets its own copy of every part from the source.
+                // Each block gets its own copy of the source block's parts.
                 var blockRow = inspectionDataSet.BlockDataTable.NewBlockDataTableRow();
                 blockRow.Number = netBlockRow.Number;
                 blockRow.Table.Rows.Add(blockRow);
 
                 /// 部材単位で保存。
-                foreach (var netRow in netDataSet.PartsDataTable.AsEnumerable()) {
+                foreach (var netRow in netDataSet.PartsDataTable.AsEnumerable().Where(p => p.Block == netBlockRow.Id)) {
                     var partsRow = inspectionDataSet.PartsDataTable.NewPartsDataTableRow();
                     partsRow.Block = blockRow.Id;
                     // Throws KeyNotFoundException if a source parts type has no target type with
@@ -92,11 +92,11 @@ namespace FacilityInspection {
                 }
                 /// 点検データ保存。
                 var inspectionDataRows = from netRow in netDataSet.NetDataTable.AsEnumerable()
-                                         join partsRow in netDataSet.PartsDataTable.AsEnumerable()
+                                         join partsRow in netDataSet.PartsDataTable.AsEnumerable().Where(p => p.Block == netBlockRow.Id)
                                                  on netRow.Parts equals partsRow.Id
                                          join sectionRow in netDataSet.SectionDataTable.AsEnumerable()
                                                  on netRow.Section equals sectionRow.Id
-                                         join inspectionPartsRow in inspectionDataSet.PartsDataTable.AsEnumerable()
+                                         join inspectionPartsRow in inspectionDataSet.PartsDataTable.AsEnumerable().Where(p => p.Block == blockRow.Id)
                                                  on partsRow.Name equals inspectionPartsRow.Name
                                          join inspectionSectionRow in inspectionDataSet.SectionDataTable.AsEnumerable()
                                                  on sectionRow.Name equals inspectionSectionRow.Name

@@ -1,6 +1,7 @@
 using Plugin;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -81,12 +82,12 @@ namespace FacilityInspection
                     {
                         // latLon.y is latitude and latLon.x is longitude, so the pair is written
                         // in swapped order.
-                        latStr = string.Format("{0:" + DECIMAL_NUMBER_FORMAT_LATLON + "}", latLon.y);
-                        lonStr = string.Format("{0:" + DECIMAL_NUMBER_FORMAT_LATLON + "}", latLon.x);
+                        latStr = string.Format(CultureInfo.InvariantCulture, "{0:" + DECIMAL_NUMBER_FORMAT_LATLON + "}", latLon.y);
+                        lonStr = string.Format(CultureInfo.InvariantCulture, "{0:" + DECIMAL_NUMBER_FORMAT_LATLON + "}", latLon.x);
 
                         //小数点以下3桁まで0で埋める
-                        xCoord = string.Format("{0:" + DECIMAL_NUMBER_FORMAT_COORD + "}", coordXY.x);
-                        yCoord = string.Format("{0:" + DECIMAL_NUMBER_FORMAT_COORD + "}", coordXY.y);
+                        xCoord = string.Format(CultureInfo.InvariantCulture, "{0:" + DECIMAL_NUMBER_FORMAT_COORD + "}", coordXY.x);
+                        yCoord = string.Format(CultureInfo.InvariantCulture, "{0:" + DECIMAL_NUMBER_FORMAT_COORD + "}", coordXY.y);
                     }
                     row.Add(latStr);
                     row.Add(lonStr);

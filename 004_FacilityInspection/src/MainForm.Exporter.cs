@@ -28,7 +28,7 @@ namespace FacilityInspection
 
             // Reads the first block row, so this throws when the block table is empty.
             exp.BlockNumber = inspectionDataSet.BlockDataTable[0].Number;
-            exp.dicPartsID2Name = inspectionDataSet.PartsDataTable.ToDictionary(x => x.Id, y => y.Name);
+            exp.dicPartsID2Name = inspectionDataSet.PartsDataTable.Where(x => inspectionDataSet.InspectionDataTable.Any(i => i.Parts == x.Id)).ToDictionary(x => x.Id, y => y.Name);
 
             var groupedInspectionData = inspectionDataSet.InspectionDataTable.GroupBy(x => x.Parts);
             exp.dicParts2Level = new Dictionary<string, string>();

@@ -31,8 +31,8 @@ namespace FacilityInspection {
 		/// <param name="netDataSet">ネットデータセット</param>
 		/// <param name="stream">出力ストリーム</param>
 		public void WriteObject( NetDataSet netDataSet, Stream stream ) {
-			// Every block takes all part types and parts from the data set; nothing here links a
-			// part type to a particular block.
+			// Every block takes all part types from the data set, each holding the parts of that
+			// block.
 			var blocks = (from blockRow in netDataSet.BlockDataTable.AsEnumerable()
 						  select new Block() {
 							  Number = blockRow.Number,
@@ -47,7 +47,7 @@ namespace FacilityInspection {
 														  select new {
 															  partsRow,
 															  partsType = partsRow.Field<int>( "PartsType" )
-														  } ).Where( a => a.partsType == partsTypeRow.Id ).Select( a => new Parts() {
+														  } ).Where( a => a.partsType == partsTypeRow.Id && a.partsRow.Block == blockRow.Id ).Select( a => new Parts() {
 															  Name = a.partsRow.Name,
 															  X = a.partsRow.X,
 															  Y = a.partsRow.Y,
@@ -108,9 +108,8 @@ namespace FacilityInspection {
 		public void ReadObject( NetDataSet netDataSet, Stream stream ) {
 			var blocks = jsonSerializer.ReadObject( stream ) as Block[];
 			foreach ( var block in blocks ) {
-				// A block without part types stops the whole read here, so every later block in
-				// the array is skipped as well, not just this one.
-				if ( block.PartsType == null ) break;
+				// A block without part types is skipped; the later blocks still load.
+				if ( block.PartsType == null ) continue;
 				// ブロック(Block)テーブルに行を追加
 				var blockRow = netDataSet.BlockDataTable.NewBlockDataTableRow();
 				blockRow.Number = block.Number;
@@ -146,6 +145,8 @@ namespace FacilityInspection {
 							foreach ( var section in parts.Sections ) {
 								// オリジナル画像テーブルに行を追加
 								var netRow = NetDataSetUtils.NewNetDataTableRow( netDataSet, partsTypeName, section.Section, partsRow.Name, section.Filename );
+								// The image belongs to this part, not to the first part of that name in an earlier block.
+								netRow.Parts = partsRow.Id;
 								netRow.Width = section.Width;
 								netRow.Height = section.Height;
 								netRow.RealWidth = section.RealWidth;

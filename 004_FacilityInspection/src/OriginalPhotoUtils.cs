@@ -45,13 +45,24 @@ namespace FacilityInspection
             // Returns true only when the folder exists and at least one photo was added. Calling
             // it again adds to the same list; earlier entries are not cleared.
             bool result = false;
+            int count = m_arOriginalPhotoList.Count;
             m_szPath = szPath;
             if (Directory.Exists(m_szPath))
             {
                 // Only the top folder is searched; the pattern covers ".jpg" files.
                 foreach (string fileName in Directory.GetFiles(m_szPath, "*.jpg", SearchOption.TopDirectoryOnly))
                 {
-                    using (Bitmap bitmap = new Bitmap(fileName))
+                    Bitmap bitmap;
+                    try
+                    {
+                        bitmap = new Bitmap(fileName);
+                    }
+                    catch (ArgumentException)
+                    {
+                        // A file that is not a readable image is skipped.
+                        continue;
+                    }
+                    using (bitmap)
                     {
                         float? latitude = GetLatitude(bitmap);
                         // Photos with no latitude or no longitude are skipped. A missing direction
@@ -72,7 +83,7 @@ namespace FacilityInspection
                         }
                     }
                 }
-                result = m_arOriginalPhotoList.Count > 0;
+                result = m_arOriginalPhotoList.Count > count;
             }
             return result;
         }

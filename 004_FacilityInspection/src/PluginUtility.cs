@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Runtime.Serialization.Json;
 using System.Text;
@@ -30,7 +31,7 @@ namespace FacilityInspection
         {
             // Braces are doubled because string.Format treats single braces as placeholders. The
             // key names are what the plugin receives.
-            return string.Format(@"
+            return string.Format(CultureInfo.InvariantCulture, @"
             {{ 
                 ""LocalX"":{0}, 
                 ""LocalY"":{1},
@@ -52,7 +53,7 @@ namespace FacilityInspection
         /// </summary>
         private static string getGeodeticPluginArgRev(double latonLat, double latonLon, double angle, double originLat, double originLon)
         {
-            return string.Format(@"
+            return string.Format(CultureInfo.InvariantCulture, @"
             {{ 
                 ""LatonLat"":{0}, 
                 ""LatonLon"":{1},

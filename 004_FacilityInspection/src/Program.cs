@@ -159,9 +159,16 @@ namespace FacilityInspection
                 }
 
                 // プロセスのフルパスで比較して同じなら、既に起動しているプロセスと判断
-                if (String.Compare(process.MainModule.FileName, current.MainModule.FileName, true) == 0)
+                try
                 {
-                    return process;
+                    if (String.Compare(process.MainModule.FileName, current.MainModule.FileName, true) == 0)
+                    {
+                        return process;
+                    }
+                }
+                catch (System.ComponentModel.Win32Exception)
+                {
+                    // Another user's process denies reading its MainModule; it is not ours to raise.
                 }
             }
 

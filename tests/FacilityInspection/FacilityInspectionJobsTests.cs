@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -81,6 +82,45 @@ namespace Tests.FacilityInspection
             var back = Inspection(read, "B1", "下面部");
             Assert.Equal(new object[] { 2, "ひび割れあり", 0.25f, true, "下面部" }, new object[] { back.Level, back.Memo, back.Brightness, back.EditDamageInput, back.SectionName });
             Assert.Equal("0.3", Marks(read, back).Single().CrackWidth);
+        }
+
+        [Fact]
+        public void OpenBlock_TwoBlocksKeepTheirOwnPartsThroughLoadInspectionAndSave()
+        {
+            string json = Create(NewDir());
+            var explode = new explodedLibrary.ExplodeJson();
+            var second = explode.ImportJsonFile(json)[0];   // block 2 holds only a slab, also named S1
+            second.Number = 2;
+            second.PartsType.RemoveRange(1, second.PartsType.Count - 1);
+            explode.OutputJsonFile(new[] { explode.ImportJsonFile(json)[0], second }, json);
+
+            var net = ReadNet(json);
+            Assert.Equal(new[] { "1:S1:1", "1:B1:3", "1:P1:1", "2:S1:1" },
+                net.PartsDataTable.Select(p => $"{p.BlockDataTableRow.Number}:{p.Name}:{p.GetNetDataTableRows().Length}"));
+            var insp = NewInspection(net);
+            Assert.Equal(new[] { "1:S1:1", "1:B1:3", "1:P1:1", "2:S1:1" },
+                insp.PartsDataTable.Select(p => $"{p.BlockDataTableRow.Number}:{p.Name}:{insp.InspectionDataTable.Count(i => i.Parts == p.Id)}"));
+            using (var stream = new MemoryStream())
+            {
+                var serializer = new NetDataTableJsonSerializer();
+                serializer.WriteObject(net, stream);
+                stream.Position = 0;
+                Assert.Equal(new[] { "1:S1,B1,P1", "2:S1" },
+                    serializer.ReadObject(stream).Select(b => $"{b.Number}:{string.Join(",", b.PartsType.SelectMany(t => t.Parts).Select(p => p.Name))}"));
+            }
+        }
+
+        [Fact]
+        public void GpsPhotos_ListingSkipsAFileThatIsNoPicture()
+        {
+            string dir = NewDir();
+            File.WriteAllText(Path.Combine(dir, "broken.jpg"), "not a picture");
+            Form1Tests.WriteGpsJpeg(Path.Combine(dir, "photo.jpg"), 35.0, 139.0);
+
+            var photos = new OriginalPhotoUtils();
+
+            Assert.True(photos.CreateOriginalPhotoList(dir));
+            Assert.Equal("photo.jpg", Path.GetFileName(photos.OriginalPhotoItemsList.Single().fileName));
         }
 
         [Fact]
@@ -231,6 +271,11 @@ namespace Tests.FacilityInspection
             Inspection(insp, "B1", "左側側面").Level = 1;
             insp.UserImagesTable.Rows.Add(null, bottom.Id, "photo1.png");
             Inspection(insp, "S1", "床版").EditDamageInput = true;   // no photo: left out
+            var bare = insp.PartsDataTable.NewPartsDataTableRow();   // no sections: left out
+            bare.Block = insp.BlockDataTable[0].Id;
+            bare.PartsType = 2;
+            bare.Name = "B2";
+            insp.PartsDataTable.Rows.Add(bare);
 
             new ExporterPhotoBookAdaptor(insp, netPath).Export(Path.Combine(ExeDir, "Templates", "写真台帳テンプレート.xlsx"), output);
 
@@ -243,8 +288,10 @@ namespace Tests.FacilityInspection
             }
         }
 
-        [Fact]
-        public void Reports_PartsAttributesCsvWithLatLonAndPartsWorkbook()
+        [Theory]
+        [InlineData("ja-JP")]
+        [InlineData("fr-FR")]   // a decimal comma
+        public void Reports_PartsAttributesCsvWithLatLonAndPartsWorkbook(string culture)
         {
             var (json, net, insp) = Judged();
             string netPath = Path.GetDirectoryName(json), csv = Path.Combine(netPath, "attributes.csv");
@@ -254,16 +301,27 @@ namespace Tests.FacilityInspection
 
             var adaptor = new ExportPartsAdaptor(insp, net, geodetic, netPath, date);
             string workbook = Path.Combine(netPath, "S1.xlsx");
-            adaptor.ExportPartsInfoExcel(insp.PartsDataTable.First(p => p.Name == "S1"), date, workbook);
-            adaptor.ExportAttributesCsv(csv, p => p.Name + ".xlsx");
+            var saved = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo(culture);
+                adaptor.ExportPartsInfoExcel(insp.PartsDataTable.First(p => p.Name == "S1"), date, workbook);
+                adaptor.ExportAttributesCsv(csv, p => p.Name + ".xlsx");
+                var xy = PluginUtility.Laton2RotateXY(geodetic, 35.0 - 2 / 6378137.0 * 180 / Math.PI, 139.0, 90, 35.0, 139.0);
+                Assert.Equal(new[] { 2.0, 0.0 }, new[] { Math.Round(xy.x, 6), Math.Round(xy.y, 6) });
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = saved;
+            }
 
             string[] lines = File.ReadAllText(csv, Encoding.GetEncoding("Shift_JIS")).Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
             Assert.Equal("部材名称,劣化度,診断日,部材中心の緯度,部材中心の経度,部材中心のX座標,部材中心のY座標,属性情報ファイル名称,変換先部材名称", lines[0]);
             // S1's centre is (2 m, 2 m); its +Y axis points east (bearing 90°), so it lies 2 m east and 2 m south of the origin
             var s1 = lines[1].Split(',');
             Assert.Equal(new[] { "\"S1\"", "\"a\"", "\"2026/04/01\"" }, s1.Take(3));
-            Assert.Equal(35.0 - 2 / 6378137.0 * 180 / Math.PI, double.Parse(s1[3]), 7);
-            Assert.Equal(139.0 + 2 / (6378137.0 * Math.Cos(35.0 * Math.PI / 180)) * 180 / Math.PI, double.Parse(s1[4]), 7);
+            Assert.Equal(35.0 - 2 / 6378137.0 * 180 / Math.PI, double.Parse(s1[3], CultureInfo.InvariantCulture), 7);
+            Assert.Equal(139.0 + 2 / (6378137.0 * Math.Cos(35.0 * Math.PI / 180)) * 180 / Math.PI, double.Parse(s1[4], CultureInfo.InvariantCulture), 7);
             Assert.Equal(new[] { "2.000", "2.000", "\"S1.xlsx\"", "\"S1\"" }, s1.Skip(5));
             Assert.Equal(new[] { "\"B1\"", "\"b\"" }, lines[2].Split(',').Take(2));
             Assert.Equal(4, lines.Length);

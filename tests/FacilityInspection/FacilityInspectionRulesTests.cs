@@ -21,12 +21,27 @@ namespace Tests.FacilityInspection
             Inspection(insp, "B1", "左側側面").Level = 1;
             Inspection(insp, "B1", "右側側面").Level = 7;   // no such grade: the row is left out
             Inspection(insp, "P1", "杭頭部").Level = 4;
+            var orphan = insp.InspectionDataTable.NewInspectionDataTableRow();   // no such part: the row is left out
+            orphan.Parts = 99;
+            orphan.Section = 1;
+            orphan.Level = 1;
+            insp.InspectionDataTable.Rows.Add(orphan);
             string file = Path.Combine(Path.GetDirectoryName(json), "summary.csv");
 
             new ExportTextAdaptor(insp, Levels(), file).exportText();
 
             Assert.Equal(new[] { "S1,床版,-,0,-", "B1,梁,-,0,a", "B1,梁(部位),梁下面,0,b", "B1,梁(部位),梁側面L,0,a", "P1,杭頭部,-,0,d" },
                 File.ReadAllText(file, Encoding.GetEncoding("Shift_JIS")).Split('\n').Skip(1).Where(l => l != ""));
+        }
+
+        [Fact]
+        public void View_ZoomsWithoutASectionImageDrawer()
+        {
+            using (var control = new DamagePictureControl())
+            {
+                control.ViewScale = 2f;
+                Assert.Equal(2f, control.ViewScale);
+            }
         }
 
         [Theory]

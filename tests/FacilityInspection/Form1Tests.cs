@@ -292,7 +292,7 @@ namespace Tests.FacilityInspection
         }
 
         /// <summary>GPS（緯度・経度・撮影方向）の EXIF を持つ JPEG を書く。</summary>
-        private static void WriteGpsJpeg(string path, double lat, double lon)
+        internal static void WriteGpsJpeg(string path, double lat, double lon)
         {
             byte[] jpeg;
             using (var bitmap = new Bitmap(8, 8))
