@@ -109,6 +109,7 @@ namespace FacilityInspection
                         {
                             path.Transform(matrix);
                             DrawMarks(graphics, row, path);
+                            path.Dispose();
                         }
                     }
                 }

@@ -78,6 +78,7 @@ namespace FacilityInspection
                 imageAttributes.SetColorMatrix(colorMatrix);
                 var destRect = new Rectangle(0, 0, image.Width, image.Height);
                 graphics.DrawImage(image, destRect, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, imageAttributes);
+                imageAttributes.Dispose();
 
                 if (update2021Plugin)
                 {
@@ -251,6 +252,7 @@ namespace FacilityInspection
             });
             imageAttributes.SetColorMatrix(colorMatrix);
             graphics.DrawImage(image, destRect, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, imageAttributes);
+            imageAttributes.Dispose();
         }
         public void Save(MemoryStream henjo_HariSlabImage, MemoryStream evaluationList_HariSlabImage, MemoryStream hariPosition_HariSlabImage, MemoryStream syobanPosition_HariSlabImage, MemoryStream henjo_PileHeadImage, MemoryStream pileHeadPosition_PileHeadImage, MemoryStream evaluationList_PileHeadImage, ImageFormat imageFormat, bool ShowPicFlag, float fontsize, bool update2021Plugin)
         {
@@ -328,6 +330,7 @@ namespace FacilityInspection
                             // Marks, mark numbers and level text are always turned off for saved
                             // images. Each image's content comes only from its option row.
                             DrawToBitmap(bitmap, font, showPictures, showMarks, showMarkNumber, showLevels, showLevelsCompFillColor,showLevelsFillColor,showPartsLevel, showNumber, partsTypes, offset,update2021Plugin,matrix, InterpolationMode.Default);
+                            matrix?.Dispose();
                             bitmap.Save(options.Output, imageFormat);
                         }
                     }
@@ -350,7 +353,8 @@ namespace FacilityInspection
 
                 // When no matrix is supplied, the default is an unscaled y-up mapping whose origin
                 // is shifted right by offset and placed at the bitmap's bottom edge.
-                if (netMatrix == null)
+                var ownMatrix = netMatrix == null;
+                if (ownMatrix)
                 {
                     netMatrix = new Matrix();
                     netMatrix.Translate(offset, bitmap.Height);
@@ -368,6 +372,7 @@ namespace FacilityInspection
 
                 // 描き損ね防止のためグラフィックの初期状態を描き込む
                 this.Draw(graphics, netMatrix, font, showPictures, showMarks, showMarkNumber, showLevels, showLevelsCompFillColor,showLevelsFillColor,showPartsLevel, showNumber, highlighting, selectedSections, partsRows, Rectangle.Empty, Rectangle.Empty,update2021Plugin);
+                if (ownMatrix) netMatrix.Dispose();
             }
         }
 
@@ -537,6 +542,7 @@ namespace FacilityInspection
                             }
                             finally
                             {
+                                if (netMatrix != drawStack.Peek()) netMatrix.Dispose();
                                 netMatrix = drawStack.Pop();
                             }
                         }

@@ -35,6 +35,7 @@ namespace FacilityInspection
             // height 20 at (100, 50) gives a box from (80, 40) to (120, 60) before rotation.
             mtx.Translate(-width / 2f, -height / 2f);
             gp.Transform(mtx);
+            mtx.Dispose();
 
             return gp;
         }
@@ -124,6 +125,7 @@ namespace FacilityInspection
             {
                 ellipse.Transform(matrix);
                 DrawMarks(graphics, row, selected, fill, outputToExcel, ellipse);
+                ellipse.Dispose();
             }
         }
 

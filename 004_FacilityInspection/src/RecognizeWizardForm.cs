@@ -325,6 +325,7 @@ namespace FacilityInspection
         private async void 検出実行ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             //start wait cursor
+            検出実行ToolStripMenuItem.Enabled = false;
             wizardPropertiesForm.BeginRecognize();
             foreach (var it in damagePictureControls) it.BeginRecognize();
             try
@@ -334,6 +335,7 @@ namespace FacilityInspection
             finally
             {
                 //stop wait cursor 
+                検出実行ToolStripMenuItem.Enabled = true;
                 wizardPropertiesForm.EndRecognize();
                 foreach (var it in damagePictureControls) it.EndRecognize();
 

@@ -158,7 +158,7 @@ namespace FacilityInspection {
                 foreach (var netRow in this.netDataSet.NetDataTable.AsEnumerable()) {
                     // Each section works on a clone, so the translate in PaintSection does not
                     // move the next section. The caller's matrix is restored in the finally block.
-                    stack.Push(netMatrix); try { netMatrix = (Matrix)netMatrix.Clone(); this.PaintSection(graphics, netMatrix, showPictures, netRow); } finally { netMatrix = stack.Pop(); }
+                    stack.Push(netMatrix); try { netMatrix = (Matrix)netMatrix.Clone(); this.PaintSection(graphics, netMatrix, showPictures, netRow); } finally { if (netMatrix != stack.Peek()) netMatrix.Dispose(); netMatrix = stack.Pop(); }
                 }
             }
         }
@@ -183,7 +183,8 @@ namespace FacilityInspection {
                 graphics.SmoothingMode = SmoothingMode.Default;
                 // By default it draws at scale 1 with the y axis flipped to match the net
                 // coordinates.
-                if (netMatrix == null) {
+                var ownMatrix = netMatrix == null;
+                if (ownMatrix) {
                     netMatrix = new Matrix();
                     netMatrix.Translate(offset, bitmap.Height);
                     netMatrix.Scale(1, -1);
@@ -191,6 +192,7 @@ namespace FacilityInspection {
                 graphics.InterpolationMode = interpolationMode;
 
                 this.Draw(graphics, netMatrix, showBlockImage, showPictures, showMarks, update2021Plugin);
+                if (ownMatrix) netMatrix.Dispose();
             }
         }
 
@@ -202,6 +204,7 @@ namespace FacilityInspection {
         }
 
         private void InitializeComponent() {
+            this.Disposed += new EventHandler(this.OnDisposed);
         }
     }
 }
