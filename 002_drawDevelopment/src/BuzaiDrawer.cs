@@ -54,10 +54,13 @@ namespace drawDevelopment
                 var attr = new ImageAttributes();
                 var destRect = new Rectangle(0, 0, image.Width, image.Height);
                 graphics.DrawImage(image, destRect, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, attr);
+                attr.Dispose();
             }
             finally
             {
-                graphics.Transform = transformStack.Pop();
+                var savedMatrix = transformStack.Pop();
+                graphics.Transform = savedMatrix;
+                savedMatrix.Dispose();
             }
         }
 
@@ -109,7 +112,9 @@ namespace drawDevelopment
             }
             finally
             {
-                graphics.Transform = transformStack.Pop();
+                var savedMatrix = transformStack.Pop();
+                graphics.Transform = savedMatrix;
+                savedMatrix.Dispose();
             }
         }
 
@@ -132,6 +137,7 @@ namespace drawDevelopment
                 currentMatrix.Translate(0.0f, -destRect.Height);
 
                 graphics.Transform = currentMatrix;
+                currentMatrix.Dispose();
 
                 // The check runs after the transform is set, so the clip bounds and destRect are
                 // compared in the same coordinates.
@@ -142,7 +148,9 @@ namespace drawDevelopment
             }
             finally
             {
-                graphics.Transform = transformStack.Pop();
+                var savedMatrix = transformStack.Pop();
+                graphics.Transform = savedMatrix;
+                savedMatrix.Dispose();
             }
             return destRect;
         }
@@ -190,6 +198,7 @@ namespace drawDevelopment
             var attr = new ImageAttributes();
 
             graphics.DrawImage(image, destRect, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, attr);
+            attr.Dispose();
         }
 
 

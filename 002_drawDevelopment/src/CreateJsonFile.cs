@@ -98,6 +98,7 @@ namespace drawDevelopment
                         // Images go beside the JSON, named after the section filename, and
                         // overwrite files of the same name.
                         drawingbitmap.Save(Path.Combine(directory, section.Filename), ImageFormat.Png);
+                        drawingbitmap.Dispose();
                     }
                 }
             }

@@ -39,9 +39,13 @@ namespace drawDevelopment
         public void DrawBlocks(bool elementNumDrawFlag)
         {
             // World size and origin are recomputed for each block before it is drawn, because
-            // DrawElementsImage and the scaling step read these fields.
+            // DrawElementsImage and the scaling step read these fields. The offsets are set back
+            // to the configured margins for each block, as the scaling step widens one of them.
+            int marginX = ImageOffsetX, marginY = ImageOffsetY;
             try {
                 foreach (BlockData data in DrawnBlockList) {          // 描画結果をリセット。グリッド位置により展開図が重複していても、展開図上に名称を記入しないためList<>の位置判定を利用してブロック⇒部材という描画順序 
+                    ImageOffsetX = marginX;
+                    ImageOffsetY = marginY;
                     // This is half a pile-head footprint plus the out-of-plane depth. It is added
                     // as a margin on every side of the outermost piles.
                     int TSKPileHeaderHalfLength = data.BlockBW / 2 + data.BlockBH * 3 + data.BlockBWM + data.BlockBHM;      // 基礎・キャップ部材
@@ -247,8 +251,8 @@ namespace drawDevelopment
         /// <returns></returns>
         private ArrayList calScalingRatioAndOffsets()
         {
-            // These writes change ImageOffsetX and ImageOffsetY on the instance. The next block
-            // starts from the offsets left by this one.
+            // These writes change ImageOffsetX and ImageOffsetY on the instance. DrawBlocks sets
+            // them back to the configured margins before the next block.
             float worldAspect = this.WorldWidth / this.WorldHeight;
 
             int canvasDrawWidth = this.CanvasWidth - ImageOffsetX * 2;

@@ -227,7 +227,7 @@ namespace drawDevelopment
                     }
                     else if (currentIndex >= columnMax - 2)
                     {
-                        xInterval = (double)(setBlock.BlockBH * 1.5);
+                        xInterval = (double)(setBlock.BlockBH * 2);
                         columnCoordinateValue = setBlock.PilePositXMax + setBlock.BlockBW / 2 + setBlock.BlockBH / 2;
                         currentElemIndex = currentIndex - (columnMax - 2);
                     }
@@ -328,7 +328,7 @@ namespace drawDevelopment
                         }
                         else if (ableColumns[i] >= columnMax - 2)
                         {
-                            // In this method the last two columns are 2*BH wide.
+                            // The last two columns are 2*BH wide, as in getAbleColumns.
                             xInterval = (double)(setBlock.BlockBH * 2);
                             columnCoordinateValue = setBlock.PilePositXMax + setBlock.BlockBW / 2 + setBlock.BlockBH / 2;
                             currentElemIndexColumn = ableColumns[i] - (columnMax - 2);

@@ -93,6 +93,12 @@ namespace drawDevelopment
         //APPConfigファイルの読込み
         private void readAppConfigFile()
         {
+            // Lists from an earlier read are emptied, so readFiles can be called again.
+            UnDrawnNum.Clear();
+            FileBW.Clear();
+            FileBH.Clear();
+            FileBWM.Clear();
+            FileBHM.Clear();
             using (StreamReader reader = new StreamReader(AppConfigFilePath))
             {
                 try
@@ -413,8 +419,7 @@ namespace drawDevelopment
         private void readBlockFlamePositions(StreamReader reader, List<System.Drawing.Point> pilePositList, int blockCount, int blockStart)
         {
             // The list is cleared so that calling readFiles again does not keep blocks from an
-            // earlier read. The UnDrawnNum and beam size lists are not cleared, so they keep
-            // growing.
+            // earlier read.
             BlockList.Clear();
 
             string readStr = string.Empty;

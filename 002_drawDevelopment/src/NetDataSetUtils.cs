@@ -315,8 +315,8 @@ namespace drawDevelopment
 
         public void WriteObject(NetDataSet netDataSet, Stream stream)
         {
-            // Every parts type is written under every block, and each parts type lists all members
-            // of that type without filtering by block.
+            // Every parts type is written under every block, and each parts type lists the members
+            // of that type in that block.
             Block[] blocks = (from blockRow in netDataSet.BlockDataTable.AsEnumerable()
                               select new Block
                               {
@@ -333,7 +333,7 @@ namespace drawDevelopment
                                        Parts =
                                        (from partsRow in netDataSet.PartsDataTable.AsEnumerable()
                                         select new { partsRow, partsType = partsRow.Field<int>("PartsType") } into e
-                                        where e.partsType == partsTypeRow.Id
+                                        where e.partsType == partsTypeRow.Id && e.partsRow.Block == blockRow.Id
                                         select new Parts
                                         {
                                             Name = e.partsRow.Name,
@@ -356,7 +356,7 @@ namespace drawDevelopment
                                                  RealWidth = x.netRow.RealWidth,
                                                  RealHeight = x.netRow.RealHeight,
                                                  NetRect = new Rect { X = x.netRow.NetX, Y = x.netRow.NetY, Height = x.netRow.NetHeight, Width = x.netRow.NetWidth },
-                                                 WorldCoord = new Coord[] {
+                                                 WorldCoord = e.partsRow.WorldCoordMinX > e.partsRow.WorldCoordMaxX ? null : new Coord[] {
                                                     new Coord { x = (int)e.partsRow.WorldCoordMinX, y = (int)e.partsRow.WorldCoordMaxY },
                                                     new Coord { x = (int)e.partsRow.WorldCoordMaxX, y = (int)e.partsRow.WorldCoordMaxY },
                                                     new Coord { x = (int)e.partsRow.WorldCoordMaxX, y = (int)e.partsRow.WorldCoordMinY },
@@ -424,7 +424,8 @@ namespace drawDevelopment
 
                             // The bounds start at the opposite extremes so the first coordinate
                             // sets them; a member with no WorldCoord in any image keeps MinX at
-                            // double.MaxValue and MaxX at double.MinValue.
+                            // double.MaxValue and MaxX at double.MinValue, and is written back
+                            // without WorldCoord.
                             double minX = double.MaxValue;
                             double minY = double.MaxValue;
                             double maxX = double.MinValue;
@@ -433,9 +434,10 @@ namespace drawDevelopment
                             foreach (Image section in parts.Sections)
                             {
                                 // The member is looked up by name alone, so when two blocks or
-                                // parts types share a member name the image is linked to the first
-                                // match.
+                                // parts types share a member name the image is set back to the
+                                // parts row just created.
                                 var netRow = NetDataSetUtils.NewNetDataTableRow(netDataSet, name, section.Section, partsRow.Name, section.Filename);
+                                netRow.Parts = partsRow.Id;
                                 netRow.Width = section.Width;
                                 netRow.Height = section.Height;
                                 netRow.RealWidth = section.RealWidth;

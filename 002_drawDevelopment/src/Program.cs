@@ -125,10 +125,13 @@ namespace drawDevelopment {
                 if(p.Id == currentProcess.Id) continue;
 
                 //プロセスのメインモジュールのファイル名が同じとき
-                if(string.Compare(p.MainModule.FileName, currentProcess.MainModule.FileName, true) == 0) {
-                    // Reading MainModule can throw for processes this one cannot access. Nothing
-                    // here catches that.
-                    return p;
+                try {
+                    if(string.Compare(p.MainModule.FileName, currentProcess.MainModule.FileName, true) == 0) {
+                        return p;
+                    }
+                } catch (System.ComponentModel.Win32Exception) {
+                    // Reading MainModule throws for a process this one cannot access, such as one
+                    // in another user's session; that process is skipped.
                 }
             }
 

@@ -205,8 +205,8 @@ namespace drawDevelopment
                 foreach (var aNetRow in netDataSet.NetDataTable.AsEnumerable())
                 {
                     // The current matrix is saved and a clone is used for the row. The finally
-                    // block restores the saved one even if painting throws, so one row's
-                    // translation never shifts the next.
+                    // block releases the clone and restores the saved one even if painting
+                    // throws, so one row's translation never shifts the next.
                     netMatrixStack.Push(netMatrix);
                     try
                     {
@@ -215,6 +215,7 @@ namespace drawDevelopment
                     }
                     finally
                     {
+                        netMatrix.Dispose();
                         netMatrix = netMatrixStack.Pop();
                     }
                 }

@@ -143,12 +143,15 @@ namespace drawDevelopment {
                 gTransform.Multiply(matrix);
                 //座標の変換を行います
                 g.Transform = gTransform;
+                gTransform.Dispose();
                 // drawOneSide always draws the top-left side. The rotation accumulated in the loop
                 // is what places it on the other three edges.
                 drawOneSide(g, pen);
             }
             //座標変換行列を元に戻す
             g.Transform = transform;
+            transform.Dispose();
+            matrix.Dispose();
         }
 
         /// <summary>

@@ -134,6 +134,56 @@ namespace Tests.DrawDevelopment
         }
 
         [Fact]
+        public void DrawBlocks_FitsEachBlockToTheMarginsWhateverTheBlockBefore()
+        {
+            // Block 1 is wider than the canvas, block 2 taller.
+            const string piles = "0,35.0,139.0\nX,Y\n14\n0,0\n4,0\n8,0\n12,0\n0,4\n4,4\n8,4\n12,4\n20,0\n24,0\n20,4\n24,4\n20,8\n24,8\n\n\n2,1\n-1,5,13,-1\n19,9,25,-1\n";
+            Rectangle TallBlockBounds(bool afterWide)
+            {
+                var blocks = SetElements(Read(piles, Config()));
+                new DrawShapes { CanvasWidth = 2000, CanvasHeight = 1500, ImageOffsetX = 50, ImageOffsetY = 50, DrawnBlockList = blocks.Skip(afterWide ? 0 : 1).ToList(), ImageExportDirectory = NewDir() }
+                    .DrawBlocks(false);
+                var points = blocks[1].PileHeadList.SelectMany(e => e.DrawAreaBitmap).SelectMany(a => a).ToList();
+                return Rectangle.FromLTRB(points.Min(p => p.X), points.Min(p => p.Y), points.Max(p => p.X), points.Max(p => p.Y));
+            }
+
+            Assert.Equal(TallBlockBounds(false), TallBlockBounds(true));
+        }
+
+        [Fact]
+        public void JsonRoundTrip_KeepsEachBlocksMembersAndImagesApartWhenNamesRepeat()
+        {
+            var blocks = new[] { 1, 2 }.Select(n =>
+            {
+                var block = new explodedLibrary.Block(n) { Filename = "Image_" + n + ".png" };
+                var beams = new PartsType(PartsType.BEAM);
+                var part = new Buzai("B0102");
+                part.Sections.Add(new BuzaiKubun { Filename = n + "B0102B.png", Section = "下面部", NetRect = new MyRect { X = n, Y = 2, Width = 3, Height = 4 } });
+                beams.Parts.Add(part);
+                block.PartsType.Add(beams);
+                return block;
+            }).ToArray();
+            var stream = new MemoryStream();
+            new ExplodeJson().WriteObject(blocks, stream);
+            stream.Position = 0;
+            var netDataSet = new NetDataSet();
+            using (var d = new ModalDialogs())
+            {
+                NetDataSetUtils.ReadFromJson(netDataSet, stream);
+                Assert.Empty(d.Seen);
+            }
+
+            var partsRows = ((DataSet)netDataSet).Tables["PartsDataTable"].Rows.Cast<NetDataSet.PartsDataTableRow>();
+            Assert.Equal(new[] { "1B0102B.png", "2B0102B.png" }, partsRows.Select(p => Assert.Single(p.GetNetDataTableRows()).Filename));
+
+            var written = new MemoryStream();
+            new NetDataTableJsonSerializer().WriteObject(netDataSet, written);
+            written.Position = 0;
+            Assert.Equal(new[] { "1B0102B.png", "2B0102B.png" },
+                new NetDataTableJsonSerializer().ReadObject(written).Select(b => b.PartsType.SelectMany(t => t.Parts).SelectMany(p => p.Sections).Single().Filename));
+        }
+
+        [Fact]
         public void ReadFromJson_ReadsTheBlockJsonThat003Writes()
         {
             var block = new explodedLibrary.Block(3)
