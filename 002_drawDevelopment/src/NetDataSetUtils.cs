@@ -382,9 +382,8 @@ namespace drawDevelopment
 
             foreach (Block block in blocks)
             {
-                // A block with no PartsType array ends the whole loop, not just this block, so
-                // every later block in the file is skipped as well.
-                if (block.PartsType == null) break; // この階層無いのは脱出
+                // A block with no PartsType array is skipped; the later blocks still load.
+                if (block.PartsType == null) continue; // この階層無いのは脱出
 
                 var blockRow = netDataSet.BlockDataTable.NewBlockDataTableRow();
                 blockRow.Number = block.Number;

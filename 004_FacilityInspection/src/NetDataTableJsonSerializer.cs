@@ -67,7 +67,7 @@ namespace FacilityInspection {
 																				  Height = c.netRow.NetHeight,
 																				  Width = c.netRow.NetWidth
 																			  },
-																			  WorldCoord = new Coord[] {
+																			  WorldCoord = a.partsRow.WorldCoordMinX > a.partsRow.WorldCoordMaxX ? null : new Coord[] {
 																				  new Coord() {
 																					  // Corners are written clockwise from the top left,
 																					  // from (MinX, MaxY) to (MinX, MinY). For bounds
@@ -137,7 +137,7 @@ namespace FacilityInspection {
 							partsRow.Table.Rows.Add( partsRow );
 							// The bounds start inverted so the first coordinate sets them; a part
 							// whose sections carry no world coordinates keeps MaxValue/MinValue
-							// here.
+							// here, and is written back without world coordinates.
 							double worldCoordMinX = double.MaxValue;
 							double worldCoordMinY = double.MaxValue;
 							double worldCoordMaxX = Double.MinValue;
