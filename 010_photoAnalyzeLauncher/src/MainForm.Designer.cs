@@ -37,7 +37,7 @@ namespace photoAnalyzeLauncher
             this.label4 = new System.Windows.Forms.Label();
             this.label5 = new System.Windows.Forms.Label();
             this.selectWorkingDirectoryDialog = new System.Windows.Forms.FolderBrowserDialog();
-            this.button1 = new System.Windows.Forms.Button();
+            this.versionInfoButton = new System.Windows.Forms.Button();
             this.label6 = new System.Windows.Forms.Label();
             this.callDataAggregation = new System.Windows.Forms.Button();
             this.showAuthButton = new System.Windows.Forms.Button();
@@ -164,16 +164,16 @@ namespace photoAnalyzeLauncher
             this.label5.TabIndex = 11;
             this.label5.Text = "３．劣化度判定・帳票出力機能";
             // 
-            // button1
+            // versionInfoButton
             // 
-            this.button1.Font = new System.Drawing.Font("MS UI Gothic", 10F);
-            this.button1.Location = new System.Drawing.Point(719, 12);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(119, 23);
-            this.button1.TabIndex = 19;
-            this.button1.Text = "バージョン情報...";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.versionInfoButton.Font = new System.Drawing.Font("MS UI Gothic", 10F);
+            this.versionInfoButton.Location = new System.Drawing.Point(719, 12);
+            this.versionInfoButton.Name = "versionInfoButton";
+            this.versionInfoButton.Size = new System.Drawing.Size(119, 23);
+            this.versionInfoButton.TabIndex = 19;
+            this.versionInfoButton.Text = "バージョン情報...";
+            this.versionInfoButton.UseVisualStyleBackColor = true;
+            this.versionInfoButton.Click += new System.EventHandler(this.versionInfoButton_Click);
             // 
             // label6
             // 
@@ -282,7 +282,7 @@ namespace photoAnalyzeLauncher
             this.Controls.Add(this.showAuthButton);
             this.Controls.Add(this.label6);
             this.Controls.Add(this.callDataAggregation);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.versionInfoButton);
             this.Controls.Add(this.label5);
             this.Controls.Add(this.label4);
             this.Controls.Add(this.label3);
@@ -319,7 +319,7 @@ namespace photoAnalyzeLauncher
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.FolderBrowserDialog selectWorkingDirectoryDialog;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button versionInfoButton;
         private System.Windows.Forms.Label label6;
         private System.Windows.Forms.Button callDataAggregation;
         private System.Windows.Forms.Button showAuthButton;

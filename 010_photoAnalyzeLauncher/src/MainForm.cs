@@ -215,7 +215,7 @@ namespace photoAnalyzeLauncher
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void versionInfoButton_Click(object sender, EventArgs e)
         {
             var frm = new VersionInfoForm();
             

@@ -193,7 +193,7 @@ namespace Tests.Launcher
             using (var form = Start())
             using (var dialogs = new ModalDialogs())
             {
-                Get<Button>(form, "button1").PerformClick();
+                Get<Button>(form, "versionInfoButton").PerformClick();
                 string version = FileVersionInfo.GetVersionInfo(typeof(MainForm).Assembly.Location).FileVersion;
                 Assert.Contains(dialogs.Seen, s => s.StartsWith("バージョン情報") && s.Contains("photoAnalyzeLauncher") && s.Contains(version));
             }
