@@ -310,13 +310,13 @@ namespace recognizeDamageLibrary.inner
                     continue;
                 }
 
-                System.Drawing.Rectangle rect2 =
+                System.Drawing.Rectangle bounds =
                     new System.Drawing.Rectangle(rect.Left, rect.Top, rect.Width, rect.Height);
 
                 // Regions come from axis-aligned blob boxes, so the angle is always 0 here.
                 int angle = 0;
                 //変状を収集し、収集された変状から矩形データを作成してリストに格納する
-                DamageInfoArrays.Add(new DamageEllipse(rect2, angle));
+                DamageInfoArrays.Add(new DamageEllipse(bounds, angle));
             }
         }
         /// <summary>
