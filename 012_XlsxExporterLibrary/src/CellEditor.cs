@@ -126,24 +126,24 @@ namespace XlsxExporterLibrary
                         finished = true;
                         break;
                     }
-                    int checker = writeCol;
+                    int column = writeCol;
 
                     var writeText = writeTexts[writeRowIdx + colIdx * numOfR];
 
-                    addText(worksheet, writeRowIdx + WriteStartRow, checker, writeText.Position);
+                    addText(worksheet, writeRowIdx + WriteStartRow, column, writeText.Position);
 
                     // The result cell sits PositionAreaColumns cells to the right of the position
                     // cell, and the comment cell sits a further ResultAreaColumns cells beyond it.
-                    addText(worksheet, writeRowIdx + WriteStartRow, checker += PositionAreaColumns[colIdx], writeText.Result);
+                    addText(worksheet, writeRowIdx + WriteStartRow, column += PositionAreaColumns[colIdx], writeText.Result);
 
                     if (ResultAreaColumns[colIdx] > 0)
                     {
                         // A result width of 0 skips coloring, but the comment still goes after a
                         // zero offset, which is the result cell itself.
-                        fillResultsBGColor(worksheet, colIdx, writeRowIdx, checker, writeText);
+                        fillResultsBGColor(worksheet, colIdx, writeRowIdx, column, writeText);
                     }
 
-                    addText(worksheet, writeRowIdx + WriteStartRow, checker += ResultAreaColumns[colIdx], writeText.Comment);
+                    addText(worksheet, writeRowIdx + WriteStartRow, column += ResultAreaColumns[colIdx], writeText.Comment);
                 }
                 // The next block starts after the full width of this block, for example 5 + 2 + 1
                 // + 5 = 13 with the defaults.
