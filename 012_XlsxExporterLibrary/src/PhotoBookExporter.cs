@@ -338,8 +338,8 @@ namespace XlsxExporterLibrary
             //オフセット値セル「行」単位に換算する
             int nOffsetRows = OffsetXY[0] / arLTCellSize[0];
             int nOffsetCols = OffsetXY[1] / arLTCellSize[1];
-            int nOffsetLeft = OffsetXY[0] % arLTCellSize[0];
-            int nOffsetTop = OffsetXY[1] % arLTCellSize[1];
+            int nOffsetTop = OffsetXY[0] % arLTCellSize[0];
+            int nOffsetLeft = OffsetXY[1] % arLTCellSize[1];
 
             //貼り付け用ビットマップをExcel Pictureオブジェクトに変換
             IXLPicture picture;
@@ -357,7 +357,7 @@ namespace XlsxExporterLibrary
             }
 
             //Picture配置
-            picture.MoveTo(worksheet.Cell(imgPosit[0] + nOffsetRows, imgPosit[1] + nOffsetCols), nOffsetTop, nOffsetLeft);
+            picture.MoveTo(worksheet.Cell(imgPosit[0] + nOffsetRows, imgPosit[1] + nOffsetCols), nOffsetLeft, nOffsetTop);
             picture.Scale(dRatio, false);
         }
 
@@ -410,12 +410,12 @@ namespace XlsxExporterLibrary
         /// </summary>
         private int[] convPointSize2PixcelSize(Double pointSizeH, Double pointSizeW)
         {
-            // Point-to-pixel conversion factors taken against this template. Despite the names,
-            // the result is returned in the order [height, width].
-            int widthPic = (int)(pointSizeH * 260 / 200.99990);
-            int heightPic = (int)(pointSizeW * 372 / 37.97250);
+            // Point-to-pixel conversion factors taken against this template. The result is
+            // returned in the order [height, width].
+            int heightPic = (int)(pointSizeH * 260 / 200.99990);
+            int widthPic = (int)(pointSizeW * 372 / 37.97250);
 
-            return new int[2] { widthPic, heightPic };
+            return new int[2] { heightPic, widthPic };
         }
 
 
