@@ -123,15 +123,15 @@ namespace dataaggregation
         {
             // This returns null when no plugin has the key; the read button checks for that and
             // refuses to run.
-            IPlugin findKenzou = null;
+            IPlugin foundPlugin = null;
             foreach (IPlugin item in plugins)
             {
                 if (item.PluginKey == guid)
                 {
-                    findKenzou = item; break;
+                    foundPlugin = item; break;
                 }
             }
-            return findKenzou;
+            return foundPlugin;
         }
 
         /// <summary>

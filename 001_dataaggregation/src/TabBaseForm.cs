@@ -42,16 +42,16 @@ namespace dataaggregation
             // SelectedValue stays null.
             if (arBlockNumbers.Any())
             {
-                var imageAddressComboBoxSource = new List<KeyValuePair<int, string>>();
+                var blockComboBoxSource = new List<KeyValuePair<int, string>>();
                 // Key 0 stands for all blocks, and the derived tabs treat 0 as no filter.
-                imageAddressComboBoxSource.Add(new KeyValuePair<int, string>(0, "全ブロック"));
+                blockComboBoxSource.Add(new KeyValuePair<int, string>(0, "全ブロック"));
                 foreach (int nBlockNumber in arBlockNumbers)
                 {
-                    imageAddressComboBoxSource.Add(new KeyValuePair<int, string>(nBlockNumber, "ブロック" + nBlockNumber.ToString()));
+                    blockComboBoxSource.Add(new KeyValuePair<int, string>(nBlockNumber, "ブロック" + nBlockNumber.ToString()));
                 }
 
                 // 集計対象
-                this.aggregationComboBox.DataSource = imageAddressComboBoxSource;
+                this.aggregationComboBox.DataSource = blockComboBoxSource;
                 this.aggregationComboBox.DisplayMember = "Value";
                 this.aggregationComboBox.ValueMember = "Key";
             }

@@ -99,11 +99,11 @@ namespace dataaggregation
                 // A block number with no matching items yields an empty list, which gives a grid
                 // and CSV with headers only.
                 arCurDataRow = new List<CAggregationByCIMBlock_Item>();
-                foreach (var list in m_arAggregationByCIM)
+                foreach (var item in m_arAggregationByCIM)
                 {
-                    if (list.BlockNumber == nBlockNumber)
+                    if (item.BlockNumber == nBlockNumber)
                     {
-                        arCurDataRow.Add(list);
+                        arCurDataRow.Add(item);
                     }
                 }
             }
