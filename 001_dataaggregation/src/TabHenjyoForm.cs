@@ -135,19 +135,19 @@ namespace dataaggregation
             {
                 CAggregationByDeformationType_Item typeItem = arAggregationByHenjyo[lpCnt];
 
-                int rowPos = 0;
+                int nCol = 0;
 
                 // The cell order must match the column order set in InitializeComponent: part
                 // name, then the seven defect counts. A part type id missing from dicParts2Name
                 // throws KeyNotFoundException.
-                this.henjyoDataGridView.Rows[lpCnt].Cells[rowPos++].Value = ConstInspectionDataSet.dicParts2Name[typeItem.PartsTypeId];
-                this.henjyoDataGridView.Rows[lpCnt].Cells[rowPos++].Value = typeItem.CrackCount;
-                this.henjyoDataGridView.Rows[lpCnt].Cells[rowPos++].Value = typeItem.SeparationCount;
-                this.henjyoDataGridView.Rows[lpCnt].Cells[rowPos++].Value = typeItem.ExposedCount;
-                this.henjyoDataGridView.Rows[lpCnt].Cells[rowPos++].Value = typeItem.FreeLimeCount;
-                this.henjyoDataGridView.Rows[lpCnt].Cells[rowPos++].Value = typeItem.LeakageCount;
-                this.henjyoDataGridView.Rows[lpCnt].Cells[rowPos++].Value = typeItem.LiftingCount;
-                this.henjyoDataGridView.Rows[lpCnt].Cells[rowPos++].Value = typeItem.OtherCount;
+                this.henjyoDataGridView.Rows[lpCnt].Cells[nCol++].Value = ConstInspectionDataSet.dicParts2Name[typeItem.PartsTypeId];
+                this.henjyoDataGridView.Rows[lpCnt].Cells[nCol++].Value = typeItem.CrackCount;
+                this.henjyoDataGridView.Rows[lpCnt].Cells[nCol++].Value = typeItem.SeparationCount;
+                this.henjyoDataGridView.Rows[lpCnt].Cells[nCol++].Value = typeItem.ExposedCount;
+                this.henjyoDataGridView.Rows[lpCnt].Cells[nCol++].Value = typeItem.FreeLimeCount;
+                this.henjyoDataGridView.Rows[lpCnt].Cells[nCol++].Value = typeItem.LeakageCount;
+                this.henjyoDataGridView.Rows[lpCnt].Cells[nCol++].Value = typeItem.LiftingCount;
+                this.henjyoDataGridView.Rows[lpCnt].Cells[nCol++].Value = typeItem.OtherCount;
 
             }
 
@@ -178,24 +178,24 @@ namespace dataaggregation
                     // by display position, so positions 1 to 7 must all exist in that dictionary.
                     for (int lpCnt = 0; lpCnt < arCurDataRow.Count(); lpCnt++)
                     {
-                        var dicLevelInfo = arCurDataRow[lpCnt];
-                        swCsv.WriteLine("・" + ConstInspectionDataSet.dicParts2Name[dicLevelInfo.PartsTypeId]);
+                        var typeItem = arCurDataRow[lpCnt];
+                        swCsv.WriteLine("・" + ConstInspectionDataSet.dicParts2Name[typeItem.PartsTypeId]);
                         swCsv.WriteLine("変状種類,集計数");
 
                         // ひび割れ
-                        swCsv.WriteLine(String.Format("{1}{0}{2}", ",", ConstInspectionDataSet.dicDeformationTypeDispPos2Name[1], dicLevelInfo.CrackCount));
+                        swCsv.WriteLine(String.Format("{1}{0}{2}", ",", ConstInspectionDataSet.dicDeformationTypeDispPos2Name[1], typeItem.CrackCount));
                         // 剥離
-                        swCsv.WriteLine(String.Format("{1}{0}{2}", ",", ConstInspectionDataSet.dicDeformationTypeDispPos2Name[2], dicLevelInfo.SeparationCount));
+                        swCsv.WriteLine(String.Format("{1}{0}{2}", ",", ConstInspectionDataSet.dicDeformationTypeDispPos2Name[2], typeItem.SeparationCount));
                         // 鉄筋露出
-                        swCsv.WriteLine(String.Format("{1}{0}{2}", ",", ConstInspectionDataSet.dicDeformationTypeDispPos2Name[3], dicLevelInfo.ExposedCount));
+                        swCsv.WriteLine(String.Format("{1}{0}{2}", ",", ConstInspectionDataSet.dicDeformationTypeDispPos2Name[3], typeItem.ExposedCount));
                         // 遊離石灰
-                        swCsv.WriteLine(String.Format("{1}{0}{2}", ",", ConstInspectionDataSet.dicDeformationTypeDispPos2Name[4], dicLevelInfo.FreeLimeCount));
+                        swCsv.WriteLine(String.Format("{1}{0}{2}", ",", ConstInspectionDataSet.dicDeformationTypeDispPos2Name[4], typeItem.FreeLimeCount));
                         // 漏水
-                        swCsv.WriteLine(String.Format("{1}{0}{2}", ",", ConstInspectionDataSet.dicDeformationTypeDispPos2Name[5], dicLevelInfo.LeakageCount));
+                        swCsv.WriteLine(String.Format("{1}{0}{2}", ",", ConstInspectionDataSet.dicDeformationTypeDispPos2Name[5], typeItem.LeakageCount));
                         // 浮き
-                        swCsv.WriteLine(String.Format("{1}{0}{2}", ",", ConstInspectionDataSet.dicDeformationTypeDispPos2Name[6], dicLevelInfo.LiftingCount));
+                        swCsv.WriteLine(String.Format("{1}{0}{2}", ",", ConstInspectionDataSet.dicDeformationTypeDispPos2Name[6], typeItem.LiftingCount));
                         // その他
-                        swCsv.WriteLine(String.Format("{1}{0}{2}", ",", ConstInspectionDataSet.dicDeformationTypeDispPos2Name[7], dicLevelInfo.OtherCount));
+                        swCsv.WriteLine(String.Format("{1}{0}{2}", ",", ConstInspectionDataSet.dicDeformationTypeDispPos2Name[7], typeItem.OtherCount));
                         swCsv.WriteLine(""); // 空行
 
                     }

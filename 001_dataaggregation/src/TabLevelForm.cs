@@ -122,31 +122,31 @@ namespace dataaggregation
 
             for (int lpCnt = 0; lpCnt < arCurDataRow.Count(); lpCnt++)
             {
-                CAggregationByLevel_Item dicLevelInfo = arCurDataRow[lpCnt];
+                CAggregationByLevel_Item levelItem = arCurDataRow[lpCnt];
 
-                int rowPos = 0;
+                int nCol = 0;
 
                 // The cell order must match the column order: part name, area, then grades 1 to 4
                 // and the unset count in Level5Count.
-                this.levelDataGridView.Rows[lpCnt].Cells[rowPos++].Value = ConstInspectionDataSet.dicParts2Name[dicLevelInfo.PartsTypeId];
+                this.levelDataGridView.Rows[lpCnt].Cells[nCol++].Value = ConstInspectionDataSet.dicParts2Name[levelItem.PartsTypeId];
                 // An area of zero is shown as "---" rather than 0, to mark a part with no recorded
                 // area.
-                if ( dicLevelInfo.AreaValue == 0)
+                if ( levelItem.AreaValue == 0)
                 {
-                    this.levelDataGridView.Rows[lpCnt].Cells[rowPos++].Value = "---";
+                    this.levelDataGridView.Rows[lpCnt].Cells[nCol++].Value = "---";
                 }
                 else
                 {
                     // The stored area is divided by 1,000,000 for square meters, so 2,500,000
                     // shows as 2.5 if the value is floating point. If it is an integer type, the
                     // division truncates and 2,500,000 shows as 2.
-                    this.levelDataGridView.Rows[lpCnt].Cells[rowPos++].Value = dicLevelInfo.AreaValue / 1000000; // m2表記
+                    this.levelDataGridView.Rows[lpCnt].Cells[nCol++].Value = levelItem.AreaValue / 1000000; // m2表記
                 }
-                this.levelDataGridView.Rows[lpCnt].Cells[rowPos++].Value = dicLevelInfo.Level1Count;
-                this.levelDataGridView.Rows[lpCnt].Cells[rowPos++].Value = dicLevelInfo.Level2Count;
-                this.levelDataGridView.Rows[lpCnt].Cells[rowPos++].Value = dicLevelInfo.Level3Count;
-                this.levelDataGridView.Rows[lpCnt].Cells[rowPos++].Value = dicLevelInfo.Level4Count;
-                this.levelDataGridView.Rows[lpCnt].Cells[rowPos++].Value = dicLevelInfo.Level5Count;
+                this.levelDataGridView.Rows[lpCnt].Cells[nCol++].Value = levelItem.Level1Count;
+                this.levelDataGridView.Rows[lpCnt].Cells[nCol++].Value = levelItem.Level2Count;
+                this.levelDataGridView.Rows[lpCnt].Cells[nCol++].Value = levelItem.Level3Count;
+                this.levelDataGridView.Rows[lpCnt].Cells[nCol++].Value = levelItem.Level4Count;
+                this.levelDataGridView.Rows[lpCnt].Cells[nCol++].Value = levelItem.Level5Count;
             }
 
             this.levelDataGridView.Refresh();
@@ -172,31 +172,31 @@ namespace dataaggregation
 
                     for (int lpCnt = 0; lpCnt < arCurDataRow.Count(); lpCnt++)
                     {
-                        var dicLevelInfo = arCurDataRow[lpCnt];
-                        swCsv.WriteLine("・" + ConstInspectionDataSet.dicParts2Name[dicLevelInfo.PartsTypeId]);
+                        var levelItem = arCurDataRow[lpCnt];
+                        swCsv.WriteLine("・" + ConstInspectionDataSet.dicParts2Name[levelItem.PartsTypeId]);
 
                         // The CSV uses the same zero-area rule and unit conversion as the grid so
                         // the file matches the screen.
-                        if (dicLevelInfo.AreaValue == 0)
+                        if (levelItem.AreaValue == 0)
                         {
                             swCsv.WriteLine(String.Format("合計面積(m2){0}---", ","));
                         }
                         else
                         {
-                            swCsv.WriteLine(String.Format("合計面積(m2){0}{1}", ",", dicLevelInfo.AreaValue / 1000000));
+                            swCsv.WriteLine(String.Format("合計面積(m2){0}{1}", ",", levelItem.AreaValue / 1000000));
                         }
 
                         swCsv.WriteLine("劣化度,集計数");
                         // 劣化度1
-                        swCsv.WriteLine(String.Format("{1}{0}{2}", ",", ConstInspectionDataSet.dicLevelDispPos2Name[1], dicLevelInfo.Level1Count));
+                        swCsv.WriteLine(String.Format("{1}{0}{2}", ",", ConstInspectionDataSet.dicLevelDispPos2Name[1], levelItem.Level1Count));
                         // 劣化度2
-                        swCsv.WriteLine(String.Format("{1}{0}{2}", ",", ConstInspectionDataSet.dicLevelDispPos2Name[2], dicLevelInfo.Level2Count));
+                        swCsv.WriteLine(String.Format("{1}{0}{2}", ",", ConstInspectionDataSet.dicLevelDispPos2Name[2], levelItem.Level2Count));
                         // 劣化度3
-                        swCsv.WriteLine(String.Format("{1}{0}{2}", ",", ConstInspectionDataSet.dicLevelDispPos2Name[3], dicLevelInfo.Level3Count));
+                        swCsv.WriteLine(String.Format("{1}{0}{2}", ",", ConstInspectionDataSet.dicLevelDispPos2Name[3], levelItem.Level3Count));
                         // 劣化度4
-                        swCsv.WriteLine(String.Format("{1}{0}{2}", ",", ConstInspectionDataSet.dicLevelDispPos2Name[4], dicLevelInfo.Level4Count));
+                        swCsv.WriteLine(String.Format("{1}{0}{2}", ",", ConstInspectionDataSet.dicLevelDispPos2Name[4], levelItem.Level4Count));
                         // 未設定
-                        swCsv.WriteLine(String.Format("{1}{0}{2}", ",", ConstInspectionDataSet.dicLevelDispPos2Name[-1], dicLevelInfo.Level5Count));
+                        swCsv.WriteLine(String.Format("{1}{0}{2}", ",", ConstInspectionDataSet.dicLevelDispPos2Name[-1], levelItem.Level5Count));
                         swCsv.WriteLine(""); // 空行
 
                     }
