@@ -106,7 +106,7 @@ namespace dataaggregation
 
             Cursor csrBackup = Cursor.Current;
 
-            exportCVSData(szFileName, nBlockNumber);
+            exportCSVData(szFileName, nBlockNumber);
 
             _mainForm.Enabled = true;
 
@@ -139,7 +139,7 @@ namespace dataaggregation
             MessageBox.Show("ブロック" + nBlockNumber.ToString());
         }
 
-        protected virtual void exportCVSData(string szFileName, int nBlockNumber)
+        protected virtual void exportCSVData(string szFileName, int nBlockNumber)
         {
             MessageBox.Show("ファイル名：" + szFileName);
         }

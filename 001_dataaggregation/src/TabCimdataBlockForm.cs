@@ -66,7 +66,7 @@ namespace dataaggregation
         /// </summary>
         /// <param name="szFileName">ファイル名（フルパス）</param>
         /// <param name="nBlockNumber">ブロックNo</param>
-        protected override void exportCVSData(string szFileName, int nBlockNumber)
+        protected override void exportCSVData(string szFileName, int nBlockNumber)
         {
             // Export reads the same selection as the grid, so the file matches what the tab shows
             // for that block.

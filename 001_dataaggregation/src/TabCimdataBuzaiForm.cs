@@ -46,7 +46,7 @@ namespace dataaggregation
             displayCIMGridData(arCurDataRow);
         }
 
-        protected override void exportCVSData(string szFileName, int nBlockNumber)
+        protected override void exportCSVData(string szFileName, int nBlockNumber)
         {
             List<CAggregationByCIMBuzai_Item> arCurDataRow
                 = selectCurDataList(nBlockNumber);

@@ -66,7 +66,7 @@ namespace dataaggregation
         /// </summary>
         /// <param name="szFileName">ファイル名（フルパス）</param>
         /// <param name="nBlockNumber">ブロックNo</param>
-        protected override void exportCVSData(string szFileName, int nBlockNumber)
+        protected override void exportCSVData(string szFileName, int nBlockNumber)
         {
             // Block 0 is labelled as the whole structure; the title becomes the first line of the
             // CSV.

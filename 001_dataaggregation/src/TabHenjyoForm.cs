@@ -69,7 +69,7 @@ namespace dataaggregation
         /// Block 0 gives the whole-facility title. The file is opened only after the write
         /// succeeds.
         /// </summary>
-        protected override void exportCVSData(string szFileName, int nBlockNumber)
+        protected override void exportCSVData(string szFileName, int nBlockNumber)
         {
             // 表示タイトルの設定
             string szTitle = (nBlockNumber == 0) ? "施設全体の集計" : String.Format("ブロック{0}の集計", nBlockNumber);

@@ -67,7 +67,7 @@ namespace dataaggregation
         /// <summary>
         /// Block 0 gives the whole-facility title. The file opens only after a successful write.
         /// </summary>
-        protected override void exportCVSData(string szFileName, int nBlockNumber)
+        protected override void exportCSVData(string szFileName, int nBlockNumber)
         {
             // 表示タイトルの設定
             string szTitle = (nBlockNumber == 0) ? "施設全体の集計" : String.Format("ブロック{0}の集計", nBlockNumber);
