@@ -91,7 +91,7 @@ namespace dataaggregation
             // 
             // Column3
             // 
-            this.Column3.DataPropertyName = "CrackWidth3OrMoerCount";
+            this.Column3.DataPropertyName = "CrackWidth3OrMoreCount";
             this.Column3.HeaderText = "ひび割れ幅 3mm以上";
             this.Column3.Name = "Column3";
             this.Column3.ReadOnly = true;

@@ -133,7 +133,7 @@ namespace dataaggregation
                 // Throws if a member type id has no name in the lookup table.
                 crackDataGridView.Rows[nRow].Cells[nCol++].Value = ConstInspectionDataSet.dicParts2Name[curRow.PartsTypeId];              // 部材
                 crackDataGridView.Rows[nRow].Cells[nCol++].Value = curRow.CrackWidth3LessThanCount;     // ひび割れ幅 3mm未満
-                crackDataGridView.Rows[nRow].Cells[nCol++].Value = curRow.CrackWidth3OrMoerCount;     // ひび割れ幅 3mm以上
+                crackDataGridView.Rows[nRow].Cells[nCol++].Value = curRow.CrackWidth3OrMoreCount;     // ひび割れ幅 3mm以上
             }
 
             // 画面の描画更新
@@ -189,7 +189,7 @@ namespace dataaggregation
                         sw.WriteLine(string.Format("{1}{0}{2}"
                                                       , ","
                                                       , ConstInspectionDataSet.dicCrackWidthDispPos2Name[2]
-                                                      , curRow.CrackWidth3OrMoerCount
+                                                      , curRow.CrackWidth3OrMoreCount
                                                       ));
                         // 空行
                         sw.WriteLine("");

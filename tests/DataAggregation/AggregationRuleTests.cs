@@ -71,7 +71,7 @@ namespace Tests.DataAggregation
             var rows = Rows(1, "1:1");
             Deformation(1, crack, width);
             var item = new CAggregationByCrackWidth_Item(2, 1, rows);
-            Assert.Equal((under3, from3), (item.CrackWidth3LessThanCount, item.CrackWidth3OrMoerCount));
+            Assert.Equal((under3, from3), (item.CrackWidth3LessThanCount, item.CrackWidth3OrMoreCount));
         }
 
         [Theory]

@@ -9,7 +9,7 @@ namespace dataaggregation.Model
         public int BlockNumber;
         public int PartsTypeId;
         public int CrackWidth3LessThanCount;
-        public int CrackWidth3OrMoerCount;
+        public int CrackWidth3OrMoreCount;
 
         public CAggregationByCrackWidth_Item(int nBlockNumber, int nPartsTypeID, List<InspectionDataSet.InspectionDataTableRow> arSectionInspData)
         {
@@ -33,7 +33,7 @@ namespace dataaggregation.Model
             this.CrackWidth3LessThanCount = crackWidths.Where(x => x < 3).Count();
             // A width of exactly 3 counts here, so 2.9 goes to the first count and 3.0 to this
             // one.
-            this.CrackWidth3OrMoerCount = crackWidths.Where(x => 3 <= x).Count();
+            this.CrackWidth3OrMoreCount = crackWidths.Where(x => 3 <= x).Count();
         }
 
         /// <summary>
@@ -46,7 +46,7 @@ namespace dataaggregation.Model
             this.PartsTypeId = nPartsTypeID;
 
             this.CrackWidth3LessThanCount = arAggregationByCrackWidth.Sum(x => x.CrackWidth3LessThanCount);
-            this.CrackWidth3OrMoerCount = arAggregationByCrackWidth.Sum(x => x.CrackWidth3OrMoerCount);
+            this.CrackWidth3OrMoreCount = arAggregationByCrackWidth.Sum(x => x.CrackWidth3OrMoreCount);
         }
     }
 }
