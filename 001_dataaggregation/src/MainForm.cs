@@ -341,10 +341,10 @@ namespace dataaggregation
                 // Changing SelectedIndex raises SelectedIndexChanged, and that handler rebuilds
                 // the level form. When the first tab is already selected no event fires, so the
                 // form is rebuilt directly.
-                if( tab.SelectedIndex != 0 )
+                if( tab.SelectedIndex != (int)TabKind.Level )
                 {
                     // 集計処理完了後に先頭タブの画面を表示する.
-                    tab.SelectedIndex = 0;
+                    tab.SelectedIndex = (int)TabKind.Level;
                 }
                 else
                 {
@@ -380,11 +380,11 @@ namespace dataaggregation
             // read button is pressed again.
             initAggregation();
 
-            if( tab.SelectedIndex != 0 )
+            if( tab.SelectedIndex != (int)TabKind.Level )
             {
                 // 現在のタブが第一タブの場合はClearした再描画イベントを起動するだけなので,
                 // それ以外の場合は第１タブに遷移する
-                tab.SelectedIndex = 0;
+                tab.SelectedIndex = (int)TabKind.Level;
             }
             else
             {

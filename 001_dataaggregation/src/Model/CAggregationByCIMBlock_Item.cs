@@ -41,7 +41,7 @@ namespace dataaggregation.Model
                 int[] nSection = ConstInspectionDataSet.dicSection2Parts.Where(x => x.Value.Key == nPartsTypeID).Select(x => x.Key).ToArray();
                 var arInspSection = arInspectionData.Where(x=>nSection.Contains(x.Section)).ToList();
 
-                if (nPartsTypeID == 1)
+                if (nPartsTypeID == (int)DataSetAccess.EPartsType.Slab_Parts)
                 {
                     SlabLevel1Count = arInspSection.Where(x => x.Level == 1).Count();
                     SlabLevel2Count = arInspSection.Where(x => x.Level == 2).Count();
@@ -49,7 +49,7 @@ namespace dataaggregation.Model
                     SlabLevel4Count = arInspSection.Where(x => x.Level == 4).Count();
                     SlabLevel5Count = arInspSection.Where(x => x.Level == -1).Count();
                 }
-                else if (nPartsTypeID == 3)
+                else if (nPartsTypeID == (int)DataSetAccess.EPartsType.Column_Parts)
                 {
                     PileLevel1Count = arInspSection.Where(x => x.Level == 1).Count();
                     PileLevel2Count = arInspSection.Where(x => x.Level == 2).Count();

@@ -30,7 +30,7 @@ namespace dataaggregation.Model
 
             // Slab and pile head count every row; only beams (type 2) reduce to one grade per
             // part.
-            if (nPartsTypeID != 2)
+            if (nPartsTypeID != (int)DataSetAccess.EPartsType.Beam_Parts)
             {
                 Level1Count = arSectionInspData.Where(x => x.Level == 1).Count();
                 Level2Count = arSectionInspData.Where(x => x.Level == 2).Count();
