@@ -147,11 +147,11 @@ namespace dataaggregation.Model
             int nAllParts = this.getSlabAllNum() + this.getBeamAllNum() + this.getPileAllNum();
             if (nAllParts > 0)
             {
-                if ((double)this.getLevel1Num() / (double)nAllParts >= 0.3)
+                if ((double)this.getLevel1Num() / nAllParts >= 0.3)
                     nLevel = 1;
-                else if ((double)(this.getLevel1Num() + this.getLevel2Num()) / (double)nAllParts >= 0.3)
+                else if ((double)(this.getLevel1Num() + this.getLevel2Num()) / nAllParts >= 0.3)
                     nLevel = 2;
-                else if ((double)this.getLevel4Num() / (double)nAllParts < 0.7)
+                else if ((double)this.getLevel4Num() / nAllParts < 0.7)
                     nLevel = 3;
                 else
                     nLevel = 4;

@@ -27,7 +27,7 @@ namespace dataaggregation.Model
                                                     double dmy;
                                                     return (x.IsCrackWidthNull() == false && double.TryParse(x.CrackWidth, out dmy));
                                                 })
-                                                .Select(x => double.Parse(x.CrackWidth.ToString()))
+                                                .Select(x => double.Parse(x.CrackWidth))
                                                 .ToList();
 
             this.CrackWidth3LessThanCount = crackWidths.Where(x => x < 3).Count();
