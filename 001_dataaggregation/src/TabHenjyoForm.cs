@@ -24,7 +24,7 @@ namespace dataaggregation
 
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.DataGridView henjyoDataGridView;
-        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
+        private System.Windows.Forms.DataGridViewTextBoxColumn PartsNameColumn;
         private System.Windows.Forms.DataGridViewTextBoxColumn CrackColumn;
         private System.Windows.Forms.DataGridViewTextBoxColumn HakuriColumn;
         private System.Windows.Forms.DataGridViewTextBoxColumn TekkinColumn;
@@ -232,7 +232,7 @@ namespace dataaggregation
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
             this.henjyoDataGridView = new System.Windows.Forms.DataGridView();
-            this.dataGridViewTextBoxColumn1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.PartsNameColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.CrackColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.HakuriColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.TekkinColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -260,7 +260,7 @@ namespace dataaggregation
             this.henjyoDataGridView.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle1;
             this.henjyoDataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.henjyoDataGridView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.dataGridViewTextBoxColumn1,
+            this.PartsNameColumn,
             this.CrackColumn,
             this.HakuriColumn,
             this.TekkinColumn,
@@ -286,15 +286,15 @@ namespace dataaggregation
             this.henjyoDataGridView.Size = new System.Drawing.Size(550, 233);
             this.henjyoDataGridView.TabIndex = 0;
             // 
-            // dataGridViewTextBoxColumn1
+            // PartsNameColumn
             // 
-            this.dataGridViewTextBoxColumn1.DataPropertyName = "SectionName";
+            this.PartsNameColumn.DataPropertyName = "SectionName";
             dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
-            this.dataGridViewTextBoxColumn1.DefaultCellStyle = dataGridViewCellStyle3;
-            this.dataGridViewTextBoxColumn1.HeaderText = "";
-            this.dataGridViewTextBoxColumn1.Name = "dataGridViewTextBoxColumn1";
-            this.dataGridViewTextBoxColumn1.ReadOnly = true;
-            this.dataGridViewTextBoxColumn1.Width = 60;
+            this.PartsNameColumn.DefaultCellStyle = dataGridViewCellStyle3;
+            this.PartsNameColumn.HeaderText = "";
+            this.PartsNameColumn.Name = "PartsNameColumn";
+            this.PartsNameColumn.ReadOnly = true;
+            this.PartsNameColumn.Width = 60;
             // 
             // CrackColumn
             // 

@@ -23,12 +23,12 @@ namespace dataaggregation
 
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.DataGridView levelDataGridView;
-        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
+        private System.Windows.Forms.DataGridViewTextBoxColumn PartsNameColumn;
         private System.Windows.Forms.DataGridViewTextBoxColumn AreaValueColumn;
         private System.Windows.Forms.DataGridViewTextBoxColumn LevelAColumn;
-        private System.Windows.Forms.DataGridViewTextBoxColumn LebelBColumn;
+        private System.Windows.Forms.DataGridViewTextBoxColumn LevelBColumn;
         private System.Windows.Forms.DataGridViewTextBoxColumn LevelCColumn;
-        private System.Windows.Forms.DataGridViewTextBoxColumn LabelDColumn;
+        private System.Windows.Forms.DataGridViewTextBoxColumn LevelDColumn;
         private System.Windows.Forms.DataGridViewTextBoxColumn NonLevelColumn;
         
         public TabLevelForm()
@@ -233,12 +233,12 @@ namespace dataaggregation
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle7 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle8 = new System.Windows.Forms.DataGridViewCellStyle();
             this.levelDataGridView = new System.Windows.Forms.DataGridView();
-            this.dataGridViewTextBoxColumn1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.PartsNameColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.AreaValueColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.LevelAColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.LebelBColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.LevelBColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.LevelCColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.LabelDColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.LevelDColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.NonLevelColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             ((System.ComponentModel.ISupportInitialize)(this.levelDataGridView)).BeginInit();
             this.SuspendLayout();
@@ -260,12 +260,12 @@ namespace dataaggregation
             this.levelDataGridView.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle6;
             this.levelDataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.levelDataGridView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.dataGridViewTextBoxColumn1,
+            this.PartsNameColumn,
             this.AreaValueColumn,
             this.LevelAColumn,
-            this.LebelBColumn,
+            this.LevelBColumn,
             this.LevelCColumn,
-            this.LabelDColumn,
+            this.LevelDColumn,
             this.NonLevelColumn});
             dataGridViewCellStyle7.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             dataGridViewCellStyle7.BackColor = System.Drawing.Color.Gainsboro;
@@ -283,15 +283,15 @@ namespace dataaggregation
             this.levelDataGridView.Size = new System.Drawing.Size(550, 233);
             this.levelDataGridView.TabIndex = 0;
             // 
-            // dataGridViewTextBoxColumn1
+            // PartsNameColumn
             // 
-            this.dataGridViewTextBoxColumn1.DataPropertyName = "SectionName";
+            this.PartsNameColumn.DataPropertyName = "SectionName";
             dataGridViewCellStyle8.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
-            this.dataGridViewTextBoxColumn1.DefaultCellStyle = dataGridViewCellStyle8;
-            this.dataGridViewTextBoxColumn1.HeaderText = "";
-            this.dataGridViewTextBoxColumn1.Name = "dataGridViewTextBoxColumn1";
-            this.dataGridViewTextBoxColumn1.ReadOnly = true;
-            this.dataGridViewTextBoxColumn1.Width = 60;
+            this.PartsNameColumn.DefaultCellStyle = dataGridViewCellStyle8;
+            this.PartsNameColumn.HeaderText = "";
+            this.PartsNameColumn.Name = "PartsNameColumn";
+            this.PartsNameColumn.ReadOnly = true;
+            this.PartsNameColumn.Width = 60;
             // 
             // AreaValueColumn
             // 
@@ -307,12 +307,12 @@ namespace dataaggregation
             this.LevelAColumn.ReadOnly = true;
             this.LevelAColumn.Width = 80;
             // 
-            // LebelBColumn
+            // LevelBColumn
             // 
-            this.LebelBColumn.HeaderText = "劣化度b";
-            this.LebelBColumn.Name = "LebelBColumn";
-            this.LebelBColumn.ReadOnly = true;
-            this.LebelBColumn.Width = 80;
+            this.LevelBColumn.HeaderText = "劣化度b";
+            this.LevelBColumn.Name = "LevelBColumn";
+            this.LevelBColumn.ReadOnly = true;
+            this.LevelBColumn.Width = 80;
             // 
             // LevelCColumn
             // 
@@ -321,12 +321,12 @@ namespace dataaggregation
             this.LevelCColumn.ReadOnly = true;
             this.LevelCColumn.Width = 80;
             // 
-            // LabelDColumn
+            // LevelDColumn
             // 
-            this.LabelDColumn.HeaderText = "劣化度d";
-            this.LabelDColumn.Name = "LabelDColumn";
-            this.LabelDColumn.ReadOnly = true;
-            this.LabelDColumn.Width = 80;
+            this.LevelDColumn.HeaderText = "劣化度d";
+            this.LevelDColumn.Name = "LevelDColumn";
+            this.LevelDColumn.ReadOnly = true;
+            this.LevelDColumn.Width = 80;
             // 
             // NonLevelColumn
             // 
