@@ -29,9 +29,9 @@ namespace dataaggregation
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
             this.crackDataGridView = new System.Windows.Forms.DataGridView();
-            this.DataGridViewTextBoxColumn1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.DataGridViewTextBoxColumn2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.Column3 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.PartsNameColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.CrackWidth3LessThanColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.CrackWidth3OrMoreColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             ((System.ComponentModel.ISupportInitialize)(this.crackDataGridView)).BeginInit();
             this.SuspendLayout();
             // 
@@ -52,9 +52,9 @@ namespace dataaggregation
             this.crackDataGridView.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle1;
             this.crackDataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.crackDataGridView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.DataGridViewTextBoxColumn1,
-            this.DataGridViewTextBoxColumn2,
-            this.Column3});
+            this.PartsNameColumn,
+            this.CrackWidth3LessThanColumn,
+            this.CrackWidth3OrMoreColumn});
             dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             dataGridViewCellStyle2.BackColor = System.Drawing.Color.Gainsboro;
             dataGridViewCellStyle2.Font = new System.Drawing.Font("MS UI Gothic", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
@@ -71,31 +71,31 @@ namespace dataaggregation
             this.crackDataGridView.Size = new System.Drawing.Size(550, 233);
             this.crackDataGridView.TabIndex = 0;
             // 
-            // DataGridViewTextBoxColumn1
+            // PartsNameColumn
             // 
-            this.DataGridViewTextBoxColumn1.DataPropertyName = "SectionName";
+            this.PartsNameColumn.DataPropertyName = "SectionName";
             dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
-            this.DataGridViewTextBoxColumn1.DefaultCellStyle = dataGridViewCellStyle3;
-            this.DataGridViewTextBoxColumn1.HeaderText = "";
-            this.DataGridViewTextBoxColumn1.Name = "DataGridViewTextBoxColumn1";
-            this.DataGridViewTextBoxColumn1.ReadOnly = true;
-            this.DataGridViewTextBoxColumn1.Width = 60;
+            this.PartsNameColumn.DefaultCellStyle = dataGridViewCellStyle3;
+            this.PartsNameColumn.HeaderText = "";
+            this.PartsNameColumn.Name = "PartsNameColumn";
+            this.PartsNameColumn.ReadOnly = true;
+            this.PartsNameColumn.Width = 60;
             // 
-            // DataGridViewTextBoxColumn2
+            // CrackWidth3LessThanColumn
             // 
-            this.DataGridViewTextBoxColumn2.DataPropertyName = "CrackWidth3LessThanCount";
-            this.DataGridViewTextBoxColumn2.HeaderText = "ひび割れ幅 3mm未満";
-            this.DataGridViewTextBoxColumn2.Name = "DataGridViewTextBoxColumn2";
-            this.DataGridViewTextBoxColumn2.ReadOnly = true;
-            this.DataGridViewTextBoxColumn2.Width = 140;
+            this.CrackWidth3LessThanColumn.DataPropertyName = "CrackWidth3LessThanCount";
+            this.CrackWidth3LessThanColumn.HeaderText = "ひび割れ幅 3mm未満";
+            this.CrackWidth3LessThanColumn.Name = "CrackWidth3LessThanColumn";
+            this.CrackWidth3LessThanColumn.ReadOnly = true;
+            this.CrackWidth3LessThanColumn.Width = 140;
             // 
-            // Column3
+            // CrackWidth3OrMoreColumn
             // 
-            this.Column3.DataPropertyName = "CrackWidth3OrMoreCount";
-            this.Column3.HeaderText = "ひび割れ幅 3mm以上";
-            this.Column3.Name = "Column3";
-            this.Column3.ReadOnly = true;
-            this.Column3.Width = 140;
+            this.CrackWidth3OrMoreColumn.DataPropertyName = "CrackWidth3OrMoreCount";
+            this.CrackWidth3OrMoreColumn.HeaderText = "ひび割れ幅 3mm以上";
+            this.CrackWidth3OrMoreColumn.Name = "CrackWidth3OrMoreColumn";
+            this.CrackWidth3OrMoreColumn.ReadOnly = true;
+            this.CrackWidth3OrMoreColumn.Width = 140;
             // 
             // TabCrackForm
             // 
@@ -112,8 +112,8 @@ namespace dataaggregation
         }
 
         private System.Windows.Forms.DataGridView crackDataGridView;
-        private System.Windows.Forms.DataGridViewTextBoxColumn DataGridViewTextBoxColumn1;
-        private System.Windows.Forms.DataGridViewTextBoxColumn DataGridViewTextBoxColumn2;
-        private System.Windows.Forms.DataGridViewTextBoxColumn Column3;
+        private System.Windows.Forms.DataGridViewTextBoxColumn PartsNameColumn;
+        private System.Windows.Forms.DataGridViewTextBoxColumn CrackWidth3LessThanColumn;
+        private System.Windows.Forms.DataGridViewTextBoxColumn CrackWidth3OrMoreColumn;
     }
 }
