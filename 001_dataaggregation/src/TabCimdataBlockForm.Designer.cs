@@ -30,7 +30,7 @@ namespace dataaggregation
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle4 = new System.Windows.Forms.DataGridViewCellStyle();
             this.cimDataGridView = new System.Windows.Forms.DataGridView();
-            this.SectionName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.BlockNumber = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.BeamLevel1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.BeamLevel2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.BeamLevel3 = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -45,7 +45,7 @@ namespace dataaggregation
             this.PileLevel4 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.BlockLevel = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dateTimePicker = new System.Windows.Forms.DateTimePicker();
-            this.label1 = new System.Windows.Forms.Label();
+            this.yearMonthLabel = new System.Windows.Forms.Label();
             ((System.ComponentModel.ISupportInitialize)(this.cimDataGridView)).BeginInit();
             this.SuspendLayout();
             // 
@@ -66,7 +66,7 @@ namespace dataaggregation
             this.cimDataGridView.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle1;
             this.cimDataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.cimDataGridView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.SectionName,
+            this.BlockNumber,
             this.BeamLevel1,
             this.BeamLevel2,
             this.BeamLevel3,
@@ -96,14 +96,14 @@ namespace dataaggregation
             this.cimDataGridView.Size = new System.Drawing.Size(550, 233);
             this.cimDataGridView.TabIndex = 0;
             // 
-            // SectionName
+            // BlockNumber
             // 
             dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
-            this.SectionName.DefaultCellStyle = dataGridViewCellStyle3;
-            this.SectionName.HeaderText = "ブロックNo";
-            this.SectionName.Name = "SectionName";
-            this.SectionName.ReadOnly = true;
-            this.SectionName.Width = 75;
+            this.BlockNumber.DefaultCellStyle = dataGridViewCellStyle3;
+            this.BlockNumber.HeaderText = "ブロックNo";
+            this.BlockNumber.Name = "BlockNumber";
+            this.BlockNumber.ReadOnly = true;
+            this.BlockNumber.Width = 75;
             // 
             // BeamLevel1
             // 
@@ -207,28 +207,28 @@ namespace dataaggregation
             this.dateTimePicker.Size = new System.Drawing.Size(83, 19);
             this.dateTimePicker.TabIndex = 27;
             // 
-            // label1
+            // yearMonthLabel
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(227, 9);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(53, 12);
-            this.label1.TabIndex = 28;
-            this.label1.Text = "評価年月";
+            this.yearMonthLabel.AutoSize = true;
+            this.yearMonthLabel.Location = new System.Drawing.Point(227, 9);
+            this.yearMonthLabel.Name = "yearMonthLabel";
+            this.yearMonthLabel.Size = new System.Drawing.Size(53, 12);
+            this.yearMonthLabel.TabIndex = 28;
+            this.yearMonthLabel.Text = "評価年月";
             // 
             // TabCimdataBlockForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(572, 302);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.yearMonthLabel);
             this.Controls.Add(this.dateTimePicker);
             this.Controls.Add(this.cimDataGridView);
             this.Name = "TabCimdataBlockForm";
             this.Text = "TabLevelForm";
             this.Controls.SetChildIndex(this.cimDataGridView, 0);
             this.Controls.SetChildIndex(this.dateTimePicker, 0);
-            this.Controls.SetChildIndex(this.label1, 0);
+            this.Controls.SetChildIndex(this.yearMonthLabel, 0);
             ((System.ComponentModel.ISupportInitialize)(this.cimDataGridView)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -236,8 +236,8 @@ namespace dataaggregation
 
         private System.Windows.Forms.DataGridView cimDataGridView;
         private System.Windows.Forms.DateTimePicker dateTimePicker;
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.DataGridViewTextBoxColumn SectionName;
+        private System.Windows.Forms.Label yearMonthLabel;
+        private System.Windows.Forms.DataGridViewTextBoxColumn BlockNumber;
         private System.Windows.Forms.DataGridViewTextBoxColumn BeamLevel1;
         private System.Windows.Forms.DataGridViewTextBoxColumn BeamLevel2;
         private System.Windows.Forms.DataGridViewTextBoxColumn BeamLevel3;
