@@ -10,7 +10,7 @@ namespace drawDevelopment
             RectangleF drawArea = this.getDrawAreaRect();
             // The number is centred horizontally and raised by most of its height above the block
             // centre, so beam labels sit above slab labels.
-            return new Point((int)(drawArea.X + drawArea.Width / 2 - stringSize.Width / 2), (int)(drawArea.Y + drawArea.Height / 2 - stringSize.Height / 1.2));       // 20220131
+            return new Point((int)(drawArea.X + drawArea.Width / 2 - stringSize.Width / 2), (int)(drawArea.Y + drawArea.Height / 2 - stringSize.Height / 1.2));
         }
     }
 }

@@ -22,8 +22,8 @@ namespace drawDevelopment
             this.BeamList = new List<Element>();
             this.BoadList = new List<Element>();
         }
-        public int BlockNumber { get; set; }//課題2
-        public string PileShape { get; set; }//課題2
+        public int BlockNumber { get; set; }
+        public string PileShape { get; set; }
         public Point BlockFlameLeftTop { get; set; }
         public Point BlockFlameRightBottom { get; set; }
         public int BlockBW { get; set; }

@@ -10,7 +10,7 @@ namespace drawDevelopment
             RectangleF drawArea = this.getDrawAreaRect();
             // The number is centred horizontally and dropped a sixth of its height below the block
             // centre, so it does not overlap a beam label.
-            return new Point((int)(drawArea.X + drawArea.Width / 2 - stringSize.Width / 2), (int)(drawArea.Y + drawArea.Height / 2 + stringSize.Height / 6));      // 20220131
+            return new Point((int)(drawArea.X + drawArea.Width / 2 - stringSize.Width / 2), (int)(drawArea.Y + drawArea.Height / 2 + stringSize.Height / 6));
         }
 
     }

@@ -167,8 +167,8 @@ namespace drawDevelopment
         {
             // ブロック番号、画像ファイル名を設定
             Block block = new Block(currentBlockData.BlockNumber);
-            block.PileShape = currentBlockData.PileShape;//課題2
-            block.Filename = currentBlockData.imageFileName;//課題2
+            block.PileShape = currentBlockData.PileShape;
+            block.Filename = currentBlockData.imageFileName;
 
             // ブロック領域の画像範囲を設定
             setBlockArea(currentBlockData, block);
