@@ -287,13 +287,13 @@ namespace drawDevelopment
             string[] aryReadStr = readStr.Split(',');
 
             //値は4個が必要
-            if (aryReadStr.Count() != 4)
+            if (aryReadStr.Count() != EdgeSlabSettings.SlabLengthCount)
             {
                 throw new Exception("「ブロック端部床板の短辺長」のデータ数が不正です：" + readStr);
             }
 
             List<double> edgeSlabLength = new List<double>();
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < EdgeSlabSettings.SlabLengthCount; i++)
             {
                 double length;
                 if (double.TryParse(aryReadStr[i], out length))
