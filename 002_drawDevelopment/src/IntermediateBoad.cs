@@ -65,18 +65,18 @@ namespace drawDevelopment
         /// </summary>
         public override void setAdjustedPilePosit()
         {
-            int adjustedBxtopRightPilePositionWorldXIdx = (int)(topLeftPileGridIndexX * (currentBlockBH * 3));
-            int adjustedBxtopRightPilePositionWorldYIdx = (int)(topLeftPileGridIndexY * (currentBlockBH * 3));
+            int topLeftPileAdjustValueX = (int)(topLeftPileGridIndexX * (currentBlockBH * 3));
+            int topLeftPileAdjustValueY = (int)(topLeftPileGridIndexY * (currentBlockBH * 3));
 
-            int adjustedBxbottomLeftPilePositionWorldXIdx = (int)(topLeftPileGridIndexX * (currentBlockBH * 3));
-            int adjustedBxbottomLeftPilePositionWorldYIdx = (int)((topLeftPileGridIndexY - 1) * (currentBlockBH * 3));
+            int bottomLeftPileAdjustValueX = (int)(topLeftPileGridIndexX * (currentBlockBH * 3));
+            int bottomLeftPileAdjustValueY = (int)((topLeftPileGridIndexY - 1) * (currentBlockBH * 3));
 
-            int adjustedBxtopLeftPilePositionWorldXIdx = (int)((topLeftPileGridIndexX + 1) * (currentBlockBH * 3));
-            int adjustedBxtopLeftPilePositionWorldYIdx = (int)(topLeftPileGridIndexY * (currentBlockBH * 3));
+            int topRightPileAdjustValueX = (int)((topLeftPileGridIndexX + 1) * (currentBlockBH * 3));
+            int topRightPileAdjustValueY = (int)(topLeftPileGridIndexY * (currentBlockBH * 3));
 
-            topLeftPilePositionWorld = new Point(topLeftPilePositionWorld.X + adjustedBxtopRightPilePositionWorldXIdx, topLeftPilePositionWorld.Y + adjustedBxtopRightPilePositionWorldYIdx);
-            bottomLeftPilePositionWorld = new Point(bottomLeftPilePositionWorld.X + adjustedBxbottomLeftPilePositionWorldXIdx, bottomLeftPilePositionWorld.Y + adjustedBxbottomLeftPilePositionWorldYIdx);
-            topRightPilePositionWorld = new Point(topRightPilePositionWorld.X + adjustedBxtopLeftPilePositionWorldXIdx, topRightPilePositionWorld.Y + adjustedBxtopLeftPilePositionWorldYIdx);
+            topLeftPilePositionWorld = new Point(topLeftPilePositionWorld.X + topLeftPileAdjustValueX, topLeftPilePositionWorld.Y + topLeftPileAdjustValueY);
+            bottomLeftPilePositionWorld = new Point(bottomLeftPilePositionWorld.X + bottomLeftPileAdjustValueX, bottomLeftPilePositionWorld.Y + bottomLeftPileAdjustValueY);
+            topRightPilePositionWorld = new Point(topRightPilePositionWorld.X + topRightPileAdjustValueX, topRightPilePositionWorld.Y + topRightPileAdjustValueY);
         }
 
         /// <summary>
