@@ -90,15 +90,15 @@ namespace drawDevelopment
         {
             // Each grid index shifts the pile by 3*currentBlockBH. The offsets add to the current
             // position, so every call shifts the piles again.
-            int xAdjust = (int)(topPileGridIndexX * (currentBlockBH * 3));
-            int yAdjust = (int)(topPileGridIndexY * (currentBlockBH * 3));
-            int xAdjust2 = (int)(topPileGridIndexX * (currentBlockBH * 3));
+            int topPileAdjustValueX = (int)(topPileGridIndexX * (currentBlockBH * 3));
+            int topPileAdjustValueY = (int)(topPileGridIndexY * (currentBlockBH * 3));
+            int bottomPileAdjustValueX = (int)(topPileGridIndexX * (currentBlockBH * 3));
             // The bottom pile uses one grid row less than the top pile. With BH=2 and index (2,3),
             // the top pile moves by (12,18) and the bottom pile by (12,12).
-            int yAdjust2 = (int)((topPileGridIndexY - 1) * (currentBlockBH * 3));
+            int bottomPileAdjustValueY = (int)((topPileGridIndexY - 1) * (currentBlockBH * 3));
 
-            topPilePositionWorld = new Point(topPilePositionWorld.X + xAdjust, topPilePositionWorld.Y + yAdjust);
-            bottomPilePositionWorld = new Point(bottomPilePositionWorld.X + xAdjust2, bottomPilePositionWorld.Y + yAdjust2);
+            topPilePositionWorld = new Point(topPilePositionWorld.X + topPileAdjustValueX, topPilePositionWorld.Y + topPileAdjustValueY);
+            bottomPilePositionWorld = new Point(bottomPilePositionWorld.X + bottomPileAdjustValueX, bottomPilePositionWorld.Y + bottomPileAdjustValueY);
         }
 
         /// <summary>
