@@ -53,9 +53,9 @@ namespace drawDevelopment
 
         public override void Draw(Graphics g, Pen pen)
         {
-            // tmp is the board offset measured from the pile centre. With BW 10 and BH 4, tmp is
-            // 22 and tmp / 2 is 11.
-            var tmp = this.BW + (this.BH * 3);
+            // pileHeadLength is the length of the whole pile head; half of it is the board offset
+            // from the pile centre. With BW 10 and BH 4 it is 22, and half of it is 11.
+            var pileHeadLength = this.BW + (this.BH * 3);
 
             // Each direction draws a rectangle 1.5 * BH thick. Its long side runs between the two
             // piles, inset by BW / 2 + BH from each pile centre. With BW 10 and BH 4, that inset
@@ -64,7 +64,7 @@ namespace drawDevelopment
             {
                 g.DrawRectangle(
                     pen,
-                    (float)(this.leftOrTopPilePosition.X - ((tmp / 2f) + this.BH)),
+                    (float)(this.leftOrTopPilePosition.X - ((pileHeadLength / 2f) + this.BH)),
                     (float)(this.rightOrBottomPilePosition.Y + ((this.BW / 2f) + this.BH)),
                     (float)(this.BH * 1.5),
                     this.leftOrTopPilePosition.Y - (this.rightOrBottomPilePosition.Y + ((this.BW / 2f) + this.BH) * 2)
@@ -95,7 +95,7 @@ namespace drawDevelopment
                 g.DrawRectangle(
                     pen,
                     (float)(this.leftOrTopPilePosition.X + this.BW / 2f + this.BH),
-                    (float)(this.leftOrTopPilePosition.Y - ((tmp / 2f) + this.BH)),
+                    (float)(this.leftOrTopPilePosition.Y - ((pileHeadLength / 2f) + this.BH)),
                     (this.rightOrBottomPilePosition.X - this.leftOrTopPilePosition.X) - ((this.BW / 2f + this.BH) * 2),
                     (float)(this.BH * 1.5)
                     );
@@ -109,7 +109,7 @@ namespace drawDevelopment
         /// </summary>
         public override void setWorldPosit(List<Point[]> drawArea)
         {
-            var tmp = this.BW + (this.BH * 3);
+            var pileHeadLength = this.BW + (this.BH * 3);
 
             // With BW 10 and BH 4, X runs from pile X - 15 to pile X - 9. That is 6 wide, the same
             // 1.5 * BH thickness that Draw uses.
@@ -118,19 +118,19 @@ namespace drawDevelopment
                 drawArea.Add(new List<Point>
                 {
                     new Point(
-                        (int)(this.leftOrTopPilePosition.X - ((tmp / 2f) + this.BH)),
+                        (int)(this.leftOrTopPilePosition.X - ((pileHeadLength / 2f) + this.BH)),
                         (int)(this.leftOrTopPilePosition.Y - (this.BW / 2f + this.BH))
                         ),
                     new Point(
-                        (int)(this.leftOrTopPilePosition.X - ((tmp / 2f) - this.BH / 2f)),
+                        (int)(this.leftOrTopPilePosition.X - ((pileHeadLength / 2f) - this.BH / 2f)),
                         (int)(this.leftOrTopPilePosition.Y - (this.BW / 2f + this.BH))
                         ),
                     new Point(
-                        (int)(this.leftOrTopPilePosition.X - ((tmp / 2f) - this.BH / 2f)),
+                        (int)(this.leftOrTopPilePosition.X - ((pileHeadLength / 2f) - this.BH / 2f)),
                         (int)(this.rightOrBottomPilePosition.Y + (this.BW / 2f + this.BH))
                         ),
                     new Point(
-                        (int)(this.leftOrTopPilePosition.X - ((tmp / 2f) + this.BH)),
+                        (int)(this.leftOrTopPilePosition.X - ((pileHeadLength / 2f) + this.BH)),
                         (int)(this.rightOrBottomPilePosition.Y + (this.BW / 2f + this.BH))
                         )
                 }.ToArray());
@@ -187,24 +187,24 @@ namespace drawDevelopment
             else
             {
                 // This branch covers Bottom and any other direction value. It mirrors the Left
-                // offsets on the Y axis, using tmp / 2 + BH and tmp / 2 - BH / 2.
+                // offsets on the Y axis, using pileHeadLength / 2 + BH and pileHeadLength / 2 - BH / 2.
                 drawArea.Add(new List<Point>
                 {
                     new Point(
                         (int)(this.leftOrTopPilePosition.X + this.BW / 2f + this.BH),
-                        (int)(this.rightOrBottomPilePosition.Y - ((tmp / 2f) - this.BH / 2f))
+                        (int)(this.rightOrBottomPilePosition.Y - ((pileHeadLength / 2f) - this.BH / 2f))
                         ),
                     new Point(
                         (int)(this.rightOrBottomPilePosition.X - this.BW / 2f - this.BH),
-                        (int)(this.rightOrBottomPilePosition.Y - ((tmp / 2f) - this.BH / 2f))
+                        (int)(this.rightOrBottomPilePosition.Y - ((pileHeadLength / 2f) - this.BH / 2f))
                         ),
                     new Point(
                         (int)(this.rightOrBottomPilePosition.X - this.BW / 2f - this.BH),
-                        (int)(this.rightOrBottomPilePosition.Y - ((tmp / 2f) + this.BH))
+                        (int)(this.rightOrBottomPilePosition.Y - ((pileHeadLength / 2f) + this.BH))
                         ),
                     new Point(
                         (int)(this.leftOrTopPilePosition.X + this.BW / 2f + this.BH),
-                        (int)(this.rightOrBottomPilePosition.Y - ((tmp / 2f) + this.BH))
+                        (int)(this.rightOrBottomPilePosition.Y - ((pileHeadLength / 2f) + this.BH))
                         )
                 }.ToArray());
             }
