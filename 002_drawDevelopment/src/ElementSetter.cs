@@ -747,7 +747,7 @@ namespace drawDevelopment
             // The compacted grid has only the used columns and rows. For example, used columns
             // {0,2,3} become 0, 1 and 2. Cells inside this grid can still be null where a column
             // and a row are both used but have no pile where they cross.
-            PileHead[,] pileGrid2 = new PileHead[pileColmnCount, pileRowCount];
+            PileHead[,] compactedGrid = new PileHead[pileColmnCount, pileRowCount];
 
             int k = -1;
             for (int i = 0; i < isDrawPileInColmn.Count; i++)
@@ -762,7 +762,7 @@ namespace drawDevelopment
                         {
                             l++;
                             PileHead pileHead = pileGrid[i, j];
-                            pileGrid2[k, l] = pileHead;
+                            compactedGrid[k, l] = pileHead;
                             if (pileHead != null)
                             {
                                 // Each pile's grid index is rewritten to its compacted position.
@@ -775,7 +775,7 @@ namespace drawDevelopment
                     }
                 }
             }
-            return pileGrid2;
+            return compactedGrid;
         }
         /// <summary>
         /// ブロックの杭頭周りの接合版に相当するハッチの描画に必要な情報を取得
@@ -807,16 +807,16 @@ namespace drawDevelopment
                 Point pilePositInBlock = currentBlock.PilePositions[i];
                 for (int j = 0; j < currentBlock.PilePositions.Count; j++)
                 {
-                    Point pilePositInBlock2 = currentBlock.PilePositions[j];
+                    Point otherPilePositInBlock = currentBlock.PilePositions[j];
                     if (i != j)
                     {
                         // Two identical positions would fall into the same grid cell. They are
                         // rejected here, and the message includes the repeated point.
-                        if (pilePositInBlock == pilePositInBlock2)
+                        if (pilePositInBlock == otherPilePositInBlock)
                             throw new Exception("ブロック" + currentBlock.BlockNumber + "で、杭配置が重複しています。（" + pilePositInBlock.ToString() + "）");
 
-                        double intervalXCandidate = Math.Abs(pilePositInBlock.X - pilePositInBlock2.X);
-                        double intervalYCandidate = Math.Abs(pilePositInBlock.Y - pilePositInBlock2.Y);
+                        double intervalXCandidate = Math.Abs(pilePositInBlock.X - otherPilePositInBlock.X);
+                        double intervalYCandidate = Math.Abs(pilePositInBlock.Y - otherPilePositInBlock.Y);
                         // Piles in the same column give an X difference of 0. Those pairs are
                         // skipped, so the spacing is the smallest non-zero difference. For
                         // example, X values {0, 3000, 3000, 9000} give 3000.
