@@ -73,7 +73,7 @@ namespace drawDevelopment
             RectangleF buzaiRect = RectangleF.Empty;
             foreach (var netRow in netPartsCurrentRow.GetNetDataTableRows())
             {
-                var subRect = new RectangleF((float)netRow.NetX, (float)netRow.NetY, (float)netRow.NetWidth, (float)netRow.NetHeight);
+                var subRect = new RectangleF(netRow.NetX, netRow.NetY, netRow.NetWidth, netRow.NetHeight);
                 // Union with Empty would stretch the box to the origin, so the first rectangle is
                 // taken as it stands.
                 if (buzaiRect.IsEmpty)

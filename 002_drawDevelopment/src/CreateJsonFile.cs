@@ -332,19 +332,19 @@ namespace drawDevelopment
                         {
                             case "drawDevelopment.HorizontalBeam":
                                 section.RealWidth = part.Sections[0].RealWidth;
-                                section.RealHeight = (int)element.BH;
+                                section.RealHeight = element.BH;
                                 break;
                             case "drawDevelopment.HorizontalCornerEdge":
                                 HorizontalCornerEdge horizontalCornerEdge = (HorizontalCornerEdge)element;
                                 section.RealWidth = part.Sections[0].RealWidth;
                                 // Sleeve depth uses BHM when the edge is a maedare case, otherwise
                                 // BH.
-                                section.RealHeight = horizontalCornerEdge.isMaedare() ? (int)horizontalCornerEdge.BHM : (int)horizontalCornerEdge.BH;
+                                section.RealHeight = horizontalCornerEdge.isMaedare() ? horizontalCornerEdge.BHM : horizontalCornerEdge.BH;
                                 break;
                             case "drawDevelopment.VerticalBeam":
                             case "drawDevelopment.VerticalCornerEdge":
                                 section.RealHeight = part.Sections[0].RealHeight;
-                                section.RealWidth = (int)element.BH;
+                                section.RealWidth = element.BH;
                                 break;
                             case "drawDevelopment.PileHeadEdge":
                                 PileHeadEdge pileHeadEdge = (PileHeadEdge)element;
@@ -352,12 +352,12 @@ namespace drawDevelopment
                                     pileHeadEdge.facingDirection == ElementSetter.elementDirection.Right)
                                 {
                                     section.RealWidth = part.Sections[0].RealWidth;
-                                    section.RealHeight = (int)element.BH;
+                                    section.RealHeight = element.BH;
                                 }
                                 else
                                 {
                                     section.RealHeight = part.Sections[0].RealHeight;
-                                    section.RealWidth = (int)element.BH;
+                                    section.RealWidth = element.BH;
                                 }
                                 break;
                             case "drawDevelopment.FloorBoadEdge":
@@ -366,12 +366,12 @@ namespace drawDevelopment
                                     floorBoadEdge.facingDirection == ElementSetter.elementDirection.Downward)
                                 {
                                     section.RealWidth = part.Sections[0].RealWidth;
-                                    section.RealHeight = floorBoadEdge.isMaedare() ? (int)floorBoadEdge.BHM : (int)floorBoadEdge.BH;
+                                    section.RealHeight = floorBoadEdge.isMaedare() ? floorBoadEdge.BHM : floorBoadEdge.BH;
                                 }
                                 else
                                 {
                                     section.RealHeight = part.Sections[0].RealHeight;
-                                    section.RealWidth = (int)element.BH;
+                                    section.RealWidth = element.BH;
                                 }
                                 break;
                         }

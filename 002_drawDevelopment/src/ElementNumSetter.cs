@@ -131,7 +131,7 @@ namespace drawDevelopment
                     }
                     else if (currentIndex >= rowMax - 3)
                     {
-                        currentInterval = (double)(setBlock.BlockBH * 1.5);
+                        currentInterval = setBlock.BlockBH * 1.5;
                         rowCoordinateValue = setBlock.PilePositYMax + setBlock.BlockBW / 2 + setBlock.BlockBH;
                         currentElemIndex = currentIndex - (rowMax - 3);
                     }
@@ -215,19 +215,19 @@ namespace drawDevelopment
                     }
                     else if (currentIndex == 3)
                     {
-                        xInterval = (double)(setBlock.BlockBW / 2 + setBlock.BlockBH / 2);
+                        xInterval = setBlock.BlockBW / 2 + setBlock.BlockBH / 2;
                         columnCoordinateValue = setBlock.PilePositXMin - (setBlock.BlockBW / 2 + setBlock.BlockBH / 2);
                         currentElemIndex = 0;
                     }
                     else if (currentIndex == columnMax - 3)
                     {
-                        xInterval = (double)(setBlock.BlockBW / 2 + setBlock.BlockBH / 2);
+                        xInterval = setBlock.BlockBW / 2 + setBlock.BlockBH / 2;
                         columnCoordinateValue = setBlock.PilePositXMax;
                         currentElemIndex = 0;
                     }
                     else if (currentIndex >= columnMax - 2)
                     {
-                        xInterval = (double)(setBlock.BlockBH * 2);
+                        xInterval = setBlock.BlockBH * 2;
                         columnCoordinateValue = setBlock.PilePositXMax + setBlock.BlockBW / 2 + setBlock.BlockBH / 2;
                         currentElemIndex = currentIndex - (columnMax - 2);
                     }
@@ -316,20 +316,20 @@ namespace drawDevelopment
                         }
                         else if (ableColumns[i] == 3)
                         {
-                            xInterval = (double)(setBlock.BlockBW / 2 + setBlock.BlockBH / 2);
+                            xInterval = setBlock.BlockBW / 2 + setBlock.BlockBH / 2;
                             columnCoordinateValue = setBlock.PilePositXMin - (setBlock.BlockBW / 2 + setBlock.BlockBH / 2);
                             currentElemIndexColumn = 0;
                         }
                         else if (ableColumns[i] == columnMax - 3)
                         {
-                            xInterval = (double)(setBlock.BlockBW / 2 + setBlock.BlockBH / 2);
+                            xInterval = setBlock.BlockBW / 2 + setBlock.BlockBH / 2;
                             columnCoordinateValue = setBlock.PilePositXMax;
                             currentElemIndexColumn = 0;
                         }
                         else if (ableColumns[i] >= columnMax - 2)
                         {
                             // The last two columns are 2*BH wide, as in getAbleColumns.
-                            xInterval = (double)(setBlock.BlockBH * 2);
+                            xInterval = setBlock.BlockBH * 2;
                             columnCoordinateValue = setBlock.PilePositXMax + setBlock.BlockBW / 2 + setBlock.BlockBH / 2;
                             currentElemIndexColumn = ableColumns[i] - (columnMax - 2);
                         }
@@ -360,7 +360,7 @@ namespace drawDevelopment
                         }
                         else if (ableRows[j] >= rowMax - 3)
                         {
-                            yInterval = (double)(setBlock.BlockBH * 1.5);
+                            yInterval = setBlock.BlockBH * 1.5;
                             rowCoordinateValue = setBlock.PilePositYMax + setBlock.BlockBW / 2 + setBlock.BlockBH;
                             currentElemIndexRow = ableRows[j] - (rowMax - 3);
                         }
