@@ -49,7 +49,7 @@ namespace drawDevelopment
         {
             // The stub span is the beam width plus three beam heights; for example BW 40 and BH 10
             // give 70, so half is 35.
-            float sizeOfBeamStub = (float)(this.BW + this.BH * 3f);
+            float sizeOfBeamStub = this.BW + this.BH * 3f;
             if (cornerPosition == ElementSetter.cornerPosit.UpLeft)
             {
                 // Each corner draws a 1.5 BH square offset from the pile head; any corner not
@@ -76,7 +76,7 @@ namespace drawDevelopment
         {
             // The square spans from stub/2 + BH out to stub/2 - BH/2, i.e. 1.5 BH, matching the
             // size drawn in Draw.
-            float sizeOfBeamStub = (float)(this.BW + this.BH * 3f);
+            float sizeOfBeamStub = this.BW + this.BH * 3f;
             if (cornerPosition == ElementSetter.cornerPosit.UpLeft)
             {
                 drawArea.Add(new Point[4] {

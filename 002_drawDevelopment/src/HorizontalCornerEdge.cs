@@ -125,7 +125,7 @@ namespace drawDevelopment
         {
             // Each branch adds exactly three arrays, so every corner contributes the same count.
             // Empty arrays add no points to the bounding box used for numbering.
-            float PileLength = (float)(this.BW + this.BH * 3);
+            float PileLength = this.BW + this.BH * 3;
             if (this.cornerPosition == ElementSetter.cornerPosit.UpLeft)
             {
                 // Empty first slot for up corners; down corners put their empty slot last instead.

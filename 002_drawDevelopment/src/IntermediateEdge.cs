@@ -64,8 +64,8 @@ namespace drawDevelopment
             {
                 g.DrawRectangle(
                     pen,
-                    (float)(this.leftOrTopPilePosition.X - ((pileHeadLength / 2f) + this.BH)),
-                    (float)(this.rightOrBottomPilePosition.Y + ((this.BW / 2f) + this.BH)),
+                    this.leftOrTopPilePosition.X - ((pileHeadLength / 2f) + this.BH),
+                    this.rightOrBottomPilePosition.Y + ((this.BW / 2f) + this.BH),
                     (float)(this.BH * 1.5),
                     this.leftOrTopPilePosition.Y - (this.rightOrBottomPilePosition.Y + ((this.BW / 2f) + this.BH) * 2)
                     );
@@ -74,8 +74,8 @@ namespace drawDevelopment
             {
                 g.DrawRectangle(
                     pen,
-                    (float)(this.leftOrTopPilePosition.X + ((this.BW / 2f) + this.BH)),
-                    (float)(this.rightOrBottomPilePosition.Y + ((this.BW / 2f) + this.BH)),
+                    this.leftOrTopPilePosition.X + ((this.BW / 2f) + this.BH),
+                    this.rightOrBottomPilePosition.Y + ((this.BW / 2f) + this.BH),
                     (float)(this.BH * 1.5),
                     this.leftOrTopPilePosition.Y - (this.rightOrBottomPilePosition.Y + ((this.BW / 2f) + this.BH) * 2)
                     );
@@ -84,8 +84,8 @@ namespace drawDevelopment
             {
                 g.DrawRectangle(
                     pen,
-                    (float)(this.leftOrTopPilePosition.X + this.BW / 2f + this.BH),
-                    (float)(this.leftOrTopPilePosition.Y + ((this.BW / 2f) + this.BH)),
+                    this.leftOrTopPilePosition.X + this.BW / 2f + this.BH,
+                    this.leftOrTopPilePosition.Y + ((this.BW / 2f) + this.BH),
                     (this.rightOrBottomPilePosition.X - this.leftOrTopPilePosition.X) - ((this.BW / 2f + this.BH) * 2),
                     (float)(this.BH * 1.5)
                     );
@@ -94,8 +94,8 @@ namespace drawDevelopment
             {
                 g.DrawRectangle(
                     pen,
-                    (float)(this.leftOrTopPilePosition.X + this.BW / 2f + this.BH),
-                    (float)(this.leftOrTopPilePosition.Y - ((pileHeadLength / 2f) + this.BH)),
+                    this.leftOrTopPilePosition.X + this.BW / 2f + this.BH,
+                    this.leftOrTopPilePosition.Y - ((pileHeadLength / 2f) + this.BH),
                     (this.rightOrBottomPilePosition.X - this.leftOrTopPilePosition.X) - ((this.BW / 2f + this.BH) * 2),
                     (float)(this.BH * 1.5)
                     );

@@ -39,20 +39,20 @@ namespace drawDevelopment
             // The block is the beam width BW plus three BH widths. For example, BW=10 and BH=2
             // give 16, so the outer rectangle starts at X-7 and is 14 wide, and the inner one runs
             // from X-5 to X+5.
-            float blockwidth = (float)(BW + 3 * BH);
+            float blockwidth = BW + 3 * BH;
 
             // The height comes out positive only when the top pile's Y exceeds the bottom pile's Y
             // by more than blockwidth.
             g.DrawRectangle(pen,
-                    (float)(topPilePositionWorld.X - (blockwidth / 2 - BH / 2)), (float)(bottomPilePositionWorld.Y + blockwidth / 2),
-                    (float)(blockwidth - BH),
-                    (float)(topPilePositionWorld.Y - (bottomPilePositionWorld.Y + blockwidth))
+                    topPilePositionWorld.X - (blockwidth / 2 - BH / 2), bottomPilePositionWorld.Y + blockwidth / 2,
+                    blockwidth - BH,
+                    topPilePositionWorld.Y - (bottomPilePositionWorld.Y + blockwidth)
                 );
 
             g.DrawRectangle(pen,
-                    (float)(topPilePositionWorld.X - BW / 2), (float)(bottomPilePositionWorld.Y + blockwidth / 2),
-                    (float)(BW),
-                    (float)(topPilePositionWorld.Y - (bottomPilePositionWorld.Y + blockwidth))
+                    topPilePositionWorld.X - BW / 2, bottomPilePositionWorld.Y + blockwidth / 2,
+                    BW,
+                    topPilePositionWorld.Y - (bottomPilePositionWorld.Y + blockwidth)
                 );
 
         }

@@ -49,7 +49,7 @@ namespace drawDevelopment
                 // X. With BW 100 and BH 20, the first spans X-130..X-120 and the second
                 // X-120..X-100, both starting at Y+70.
                 g.DrawRectangle(pen, (float)(PileHeadPosition.X - (Length / 2f + BH * 2.5)), (float)(PileHeadPosition.Y + (BW / 2f + BH * 1f)), BH / 2f, BH * 2f);
-                g.DrawRectangle(pen, (float)(PileHeadPosition.X - (Length / 2f + BH * 2f)), (float)(PileHeadPosition.Y + (BW / 2f + BH * 1f)), BH, BH * 1.5f);
+                g.DrawRectangle(pen, PileHeadPosition.X - (Length / 2f + BH * 2f), PileHeadPosition.Y + (BW / 2f + BH * 1f), BH, BH * 1.5f);
             }
             else if(cornerPosition == ElementSetter.cornerPosit.DownLeft)
             {
@@ -62,12 +62,12 @@ namespace drawDevelopment
             {
                 // On the right side the narrow rectangle is outermost, so the offsets swap: the
                 // wide one starts at Length / 2 + BH and the narrow one at Length / 2 + 2 BH.
-                g.DrawRectangle(pen, (float)(PileHeadPosition.X + (Length / 2f + BH * 2f)), (float)(PileHeadPosition.Y + (BW / 2f + BH * 1f)), BH / 2f, BH * 2);
-                g.DrawRectangle(pen, (float)(PileHeadPosition.X + (Length / 2f + BH * 1f)), (float)(PileHeadPosition.Y + (BW / 2f + BH * 1f)), BH, BH * 1.5f);
+                g.DrawRectangle(pen, PileHeadPosition.X + (Length / 2f + BH * 2f), PileHeadPosition.Y + (BW / 2f + BH * 1f), BH / 2f, BH * 2);
+                g.DrawRectangle(pen, PileHeadPosition.X + (Length / 2f + BH * 1f), PileHeadPosition.Y + (BW / 2f + BH * 1f), BH, BH * 1.5f);
             }
             else
             {
-                g.DrawRectangle(pen, (float)(PileHeadPosition.X + (Length / 2f + BH * 2f)), (float)(PileHeadPosition.Y - (BW / 2f + BH * 3f)), BH / 2f, BH * 2);
+                g.DrawRectangle(pen, PileHeadPosition.X + (Length / 2f + BH * 2f), PileHeadPosition.Y - (BW / 2f + BH * 3f), BH / 2f, BH * 2);
                 g.DrawRectangle(pen, (float)(PileHeadPosition.X + (Length / 2f + BH * 1f)), (float)(PileHeadPosition.Y - (BW / 2f + BH * 2.5)), BH, BH * 1.5f);
             }
         }

@@ -67,7 +67,7 @@ namespace drawDevelopment {
         /// </summary>
         public override void setWorldPosit(List<Point[]> drawArea) {
             //杭頭の1辺の長さ
-            float oneLength = (float)(BW + BH * 3.0f);
+            float oneLength = BW + BH * 3.0f;
             // The corners are appended in the order (-,+), (+,+), (+,-), (-,-). Each is truncated
             // to int separately, so an odd total side loses up to one unit on each edge.
             drawArea.Add(new Point[] {
@@ -160,10 +160,10 @@ namespace drawDevelopment {
         /// </summary>
         private void drawOneSide(Graphics g, Pen pen) {
             g.DrawRectangle(pen,
-                (float)(PileHeadPosition.X - BW / 2.0f),
-                (float)(PileHeadPosition.Y - (BW / 2.0f + BH * 1.5f)),
-                (float)BW,
-                (float)(BH / 2.0f));
+                PileHeadPosition.X - BW / 2.0f,
+                PileHeadPosition.Y - (BW / 2.0f + BH * 1.5f),
+                BW,
+                BH / 2.0f);
             // The corner quad starts on the octagon's chamfer edge, from the same two points
             // drawOutline uses. It is then offset inward by BH/√2 on both axes, a 45° step of
             // length BH.
@@ -251,19 +251,19 @@ namespace drawDevelopment {
             // Draws the top square BW wide centred on the pile. The circle below uses the same
             // bounds, so it is inscribed in the square.
             g.DrawRectangle(
-                pen, (float)(PileHeadPosition.X - BW / 2.0f),
-                (float)(PileHeadPosition.Y - BW / 2.0f),
-                (float)BW,
-                (float)BW
+                pen, PileHeadPosition.X - BW / 2.0f,
+                PileHeadPosition.Y - BW / 2.0f,
+                BW,
+                BW
                 );
             //杭頭形状が円形の場合、
             if(CirclePile == true) {
                 g.DrawEllipse(
                     pen,
-                    (float)(PileHeadPosition.X - BW / 2.0f),
-                    (float)(PileHeadPosition.Y - BW / 2.0f),
-                    (float)BW,
-                    (float)BW
+                    PileHeadPosition.X - BW / 2.0f,
+                    PileHeadPosition.Y - BW / 2.0f,
+                    BW,
+                    BW
                 );
             }
         }

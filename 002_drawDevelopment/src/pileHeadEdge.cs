@@ -62,55 +62,55 @@ namespace drawDevelopment {
         public override void Draw(Graphics g, Pen pen) {
             if (facingDirection == ElementSetter.elementDirection.Left) {
                 g.DrawRectangle(pen,
-                    (float)(PileHeadPosition.X - BW / 2.0f - BH * 3.0f),
-                    (float)(PileHeadPosition.Y - BW / 2.0f),
-                    (float)(BH * 1.5f),
-                    (float)(BW));
+                    PileHeadPosition.X - BW / 2.0f - BH * 3.0f,
+                    PileHeadPosition.Y - BW / 2.0f,
+                    BH * 1.5f,
+                    BW);
                 // This is the Left crossing piece, 2.5*BH out, sitting inside the strip from 3*BH
                 // to 1.5*BH that the first rectangle covers.
                 g.DrawRectangle(pen,
-                    (float)(PileHeadPosition.X - BW / 2.0f - BH * 2.5f),
-                    (float)(PileHeadPosition.Y - BW / 2.0f - BH),                    
-                    (float)(BH), 
-                    (float)(BW + BH * 2.0f));
+                    PileHeadPosition.X - BW / 2.0f - BH * 2.5f,
+                    PileHeadPosition.Y - BW / 2.0f - BH,                    
+                    BH, 
+                    BW + BH * 2.0f);
             } else if (facingDirection == ElementSetter.elementDirection.Right) {
                 // The Right branch starts both rectangles at 1.5*BH. It mirrors Left only by
                 // offset, not by extent.
                 g.DrawRectangle(pen,
-                    (float)(PileHeadPosition.X + BW / 2.0f + BH * 1.5f),
-                    (float)(PileHeadPosition.Y - BW / 2.0f),
-                    (float)(BH * 1.5f),
-                    (float)(BW));
+                    PileHeadPosition.X + BW / 2.0f + BH * 1.5f,
+                    PileHeadPosition.Y - BW / 2.0f,
+                    BH * 1.5f,
+                    BW);
                 g.DrawRectangle(pen,
-                    (float)(PileHeadPosition.X + BW / 2.0f + BH * 1.5f),
-                    (float)(PileHeadPosition.Y - BW / 2.0f - BH),
-                    (float)(BH),
-                    (float)(BW + BH * 2.0f));
+                    PileHeadPosition.X + BW / 2.0f + BH * 1.5f,
+                    PileHeadPosition.Y - BW / 2.0f - BH,
+                    BH,
+                    BW + BH * 2.0f);
             }else if (facingDirection == ElementSetter.elementDirection.Upward) {
                 // The Top branch places the boards at positive Y. In this coordinate system that
                 // is drawn downward on screen, unless the Graphics transform flips Y.
                 g.DrawRectangle(pen,
-                    (float)(PileHeadPosition.X - BW / 2.0f),
-                    (float)(PileHeadPosition.Y + BW / 2.0f + BH * 1.5f),
-                    (float)BW,
-                    (float)(BH * 1.5f));
+                    PileHeadPosition.X - BW / 2.0f,
+                    PileHeadPosition.Y + BW / 2.0f + BH * 1.5f,
+                    BW,
+                    BH * 1.5f);
                 g.DrawRectangle(pen,
-                    (float)(PileHeadPosition.X - BW / 2.0f - BH),
-                    (float)(PileHeadPosition.Y + BW / 2.0f + BH * 1.5f),
-                    (float)(BW + BH * 2.0f),
-                    (float)BH);
+                    PileHeadPosition.X - BW / 2.0f - BH,
+                    PileHeadPosition.Y + BW / 2.0f + BH * 1.5f,
+                    BW + BH * 2.0f,
+                    BH);
             } else {
                 // Reached for Bottom and for any other direction value.
                 g.DrawRectangle(pen,
-                    (float)(PileHeadPosition.X - BW / 2.0f),
-                    (float)(PileHeadPosition.Y - BW / 2.0f - BH * 3.0f),                    
-                    (float)BW,
-                    (float)(BH * 1.5f));
+                    PileHeadPosition.X - BW / 2.0f,
+                    PileHeadPosition.Y - BW / 2.0f - BH * 3.0f,                    
+                    BW,
+                    BH * 1.5f);
                 g.DrawRectangle(pen,
-                    (float)(PileHeadPosition.X - BW / 2.0f - BH),
-                    (float)(PileHeadPosition.Y - BW / 2.0f - BH * 2.5f),
-                    (float)(BW + BH * 2.0f),
-                    (float)BH);
+                    PileHeadPosition.X - BW / 2.0f - BH,
+                    PileHeadPosition.Y - BW / 2.0f - BH * 2.5f,
+                    BW + BH * 2.0f,
+                    BH);
             }
         }
 
