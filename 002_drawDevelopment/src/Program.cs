@@ -44,14 +44,14 @@ namespace drawDevelopment {
                 if (!hasHandle) {                    
                     // The process found is the other running copy, not the current one. If none
                     // matches, for example because it has just exited, only a message is shown.
-                    Process currentProcess = getPreviousProcess();
-                    if(currentProcess == null) {
+                    Process previousProcess = getPreviousProcess();
+                    if(previousProcess == null) {
                         MessageBox.Show("多重起動はできません。");
                         return;
                     }
 
                     //最前面に呼び戻す
-                    Win32ApiUsed.WakeupWindow(currentProcess.MainWindowHandle);
+                    Win32ApiUsed.WakeupWindow(previousProcess.MainWindowHandle);
                     return;
                 }
 
