@@ -231,15 +231,15 @@ namespace drawDevelopment
             {
                 // The flag stays true unless the number is listed. Duplicate entries in UnDrawnNum
                 // have the same effect as a single one.
-                bool alreadyDrawnFlag = true;
+                bool drawFlag = true;
                 foreach (string num in UnDrawnNum)
                 {
                     if (num == element.ElementNum)
                     {
-                        alreadyDrawnFlag = false;
+                        drawFlag = false;
                     }                        
                 }
-                if (alreadyDrawnFlag) drawnElements.Add(element);
+                if (drawFlag) drawnElements.Add(element);
             }
             return drawnElements;
         }
