@@ -73,8 +73,8 @@ namespace MeshMapTool.view {
       this.viewModel.SetVisibleBackSide(ShowBackSide);
     }
 
-    public void SetVisibleSelectFlame(bool ShowSelectFlame){
-      this.viewModel.SetVisibleSelectFlame(ShowSelectFlame);
+    public void SetVisibleSelectFrame(bool showSelectFrame){
+      this.viewModel.SetVisibleSelectFrame(showSelectFrame);
     }
 
     private void WindowClose() {

@@ -154,9 +154,9 @@ namespace MeshMapTool.viewmodel
         {
             OpenGlControlViewModel.SetEnableCulling(!ShowBackSide);
         }
-        public void SetVisibleSelectFlame(bool ShowSelectFlame)
+        public void SetVisibleSelectFrame(bool showSelectFrame)
         {
-            OpenGlControlViewModel.VisibleSelectFlame = ShowSelectFlame;
+            OpenGlControlViewModel.VisibleSelectFrame = showSelectFrame;
         }
 
 

@@ -39,9 +39,9 @@ namespace MeshMapTool.viewmodel
         private System.Drawing.Point lastMouse;
 
         private bool visibleAxis;
-        private bool visibleSelectFlame;
+        private bool visibleSelectFrame;
         public bool VisibleAxis { get { return visibleAxis; } set { visibleAxis = value; Invalidate(); } }
-        public bool VisibleSelectFlame { get { return visibleSelectFlame; } set { visibleSelectFlame = value; Invalidate(); } }
+        public bool VisibleSelectFrame { get { return visibleSelectFrame; } set { visibleSelectFrame = value; Invalidate(); } }
         public bool VisibleModelGrid { get; set; }
         public bool VisibleSelectedGrid { get; set; }
         public bool VisibleBlockInfo { get; set; }
@@ -289,7 +289,7 @@ namespace MeshMapTool.viewmodel
                 DrawLines(SelectedGridLines, Color.DarkGreen);
             if (VisibleBlockInfo)
                 DrawLines(BlockInfoLines, Color.Blue);
-            if (VisibleSelectFlame && !selectBounds.IsEmpty)
+            if (VisibleSelectFrame && !selectBounds.IsEmpty)
                 DrawLines(BoxLines(selectBounds), Color.Red);
             if (VisibleAxis)
             {
