@@ -156,8 +156,8 @@ namespace MeshMapTool.view {
       this.viewModel.InitViewforBlock();
     }
 
-    private void mnuViewInitRotete_Click(object sender, RoutedEventArgs e) {
-      this.viewModel.InitViewforRotete();
+    private void mnuViewInitRotate_Click(object sender, RoutedEventArgs e) {
+      this.viewModel.InitViewforRotate();
     }
 
     private void mnuViewVisibleModelGrid_Checked(object sender, RoutedEventArgs e) {
