@@ -22,7 +22,7 @@ namespace Tests.MeshMapTool
             container.AddTriangle(0, 2, up, new Vector3f(2.5f, 1.5f, 0.5f));
             container.AddTriangle(1, 0, up, new Vector3f(6.5f, 6.5f, 0.5f));
             container.AssortTriangleForAxis();
-            container.Labling();
+            container.Labeling();
 
             Assert.Equal(new[] { 1, 3 }, container.GetAllLabel(MeshContainer.Z).Values.OrderBy(n => n));
             var groups = container.GetTriangleIndexOfLabel(MeshContainer.Z).Values.OrderBy(g => g.Count).ToList();
@@ -47,7 +47,7 @@ namespace Tests.MeshMapTool
                 container.AddTriangle(0, i, up, new Vector3f(cells[i][0] + 0.5f, cells[i][1] + 0.5f, 0.5f));
             }
             container.AssortTriangleForAxis();
-            container.Labling();
+            container.Labeling();
 
             Assert.Equal(new[] { 7 }, container.GetAllLabel(MeshContainer.Z).Values);
         }

@@ -50,23 +50,23 @@ namespace MeshMapTool.util {
         // Specify the mesh coordinate index, triangle index, triangle normal, and triangle center coordinates.
         // Add to the grid from the center coordinates of the triangle.
         public bool AddTriangle(int meshIndex, int ti, Vector3f vNormal, Vector3f vCentroid) {
-            int[] arr = this.GetIndex(vCentroid);
-            if (arr[X] < 0 || arr[X] >= this.num[X]
-                || arr[Y] < 0 || arr[Y] >= this.num[Y]
-                || arr[Z] < 0 || arr[Z] >= this.num[Z]) {
-                System.Console.WriteLine("AddTriangle is bad index:({0},{1}, {2})", arr[X], arr[Y], arr[Z]);
+            int[] index = this.GetIndex(vCentroid);
+            if (index[X] < 0 || index[X] >= this.num[X]
+                || index[Y] < 0 || index[Y] >= this.num[Y]
+                || index[Z] < 0 || index[Z] >= this.num[Z]) {
+                System.Console.WriteLine("AddTriangle is bad index:({0},{1}, {2})", index[X], index[Y], index[Z]);
                 return false;
             }
-            if (!this.items.ContainsKey(arr[X])) {
-                this.items.Add(arr[X], new Dictionary<int, Dictionary<int, ContainerGrid>>());
+            if (!this.items.ContainsKey(index[X])) {
+                this.items.Add(index[X], new Dictionary<int, Dictionary<int, ContainerGrid>>());
             }
-            if (!this.items[arr[X]].ContainsKey(arr[Y])) {
-                this.items[arr[X]].Add(arr[Y], new Dictionary<int, ContainerGrid>());
+            if (!this.items[index[X]].ContainsKey(index[Y])) {
+                this.items[index[X]].Add(index[Y], new Dictionary<int, ContainerGrid>());
             }
-            if (!this.items[arr[X]][arr[Y]].ContainsKey(arr[Z])) {
-                this.items[arr[X]][arr[Y]].Add(arr[Z], new ContainerGrid());
+            if (!this.items[index[X]][index[Y]].ContainsKey(index[Z])) {
+                this.items[index[X]][index[Y]].Add(index[Z], new ContainerGrid());
             }
-            this.items[arr[X]][arr[Y]][arr[Z]].AddTriangle(meshIndex, ti, vNormal);
+            this.items[index[X]][index[Y]][index[Z]].AddTriangle(meshIndex, ti, vNormal);
             return true;
         }
 
@@ -141,17 +141,17 @@ namespace MeshMapTool.util {
             int yE = ed[Y];
             int zS = (st[Z] < 0) ? 0 : st[Z];
             int zE = (ed[Z] < 0) ? this.num[Z] : ed[Z];
-            List<ContainerGrid> arr = new List<ContainerGrid>();
+            List<ContainerGrid> grids = new List<ContainerGrid>();
             for (int z = zS; z <= zE; z++) {
                 for (int y = yS; y <= yE; y++) {
                     for (int x = xS; x <= xE; x++) {
                         if (this.items.ContainsKey(x) && this.items[x].ContainsKey(y) && this.items[x][y].ContainsKey(z)) {
-                            arr.Add(this.items[x][y][z]);
+                            grids.Add(this.items[x][y][z]);
                         }
                     }
                 }
             }
-            return arr;
+            return grids;
         }
 
         /// <summary>
@@ -159,7 +159,7 @@ namespace MeshMapTool.util {
         /// facing axis. Call it after AssortTriangleForAxis, because a cell takes part on an axis
         /// only when it holds triangles for that axis.
         /// </summary>
-        public void Labling() {
+        public void Labeling() {
             int[] max = new int[3] { 1, 1, 1 };
             Dictionary<int, int>[] labelTable = new Dictionary<int, int>[] { new Dictionary<int, int>(), new Dictionary<int, int>(), new Dictionary<int, int>() };
 
@@ -196,7 +196,7 @@ namespace MeshMapTool.util {
         }
 
         /// <summary>
-        /// Returns how many cells carry each final label on the given axis. Call after Labling;
+        /// Returns how many cells carry each final label on the given axis. Call after Labeling;
         /// cells with a label of 0 or below are skipped.
         /// </summary>
         public Dictionary<int, int> GetAllLabel(int axis) {
@@ -226,31 +226,31 @@ namespace MeshMapTool.util {
         /// to it.
         /// </summary>
         public Dictionary<int, List<Triangle>> GetTriangleIndexOfLabel(int axis) {
-            Dictionary<int, List<Triangle>> labelCnts = new Dictionary<int, List<Triangle>>();
+            Dictionary<int, List<Triangle>> labelTriangles = new Dictionary<int, List<Triangle>>();
             for (int z = 0; z < this.num[Z]; z++) {
                 for (int y = 0; y < this.num[Y]; y++) {
                     for (int x = 0; x < this.num[X]; x++) {
                         if (this.items.ContainsKey(x) && this.items[x].ContainsKey(y) && this.items[x][y].ContainsKey(z)) {
                             int tmpLabel = items[x][y][z].GetLabel(axis);
                             if (tmpLabel > 0) {
-                                if (labelCnts.ContainsKey(tmpLabel)) {
-                                    labelCnts[tmpLabel].AddRange(items[x][y][z].GetTriangles());
+                                if (labelTriangles.ContainsKey(tmpLabel)) {
+                                    labelTriangles[tmpLabel].AddRange(items[x][y][z].GetTriangles());
                                 } else {
-                                    labelCnts[tmpLabel] = items[x][y][z].GetTriangles();
+                                    labelTriangles[tmpLabel] = items[x][y][z].GetTriangles();
                                 }
                             }
                         }
                     }
                 }
             }
-            return labelCnts;
+            return labelTriangles;
         }
 
 
 
         // Labeling.
         // （x,y,z) is Gird Index
-        private void CollectLabel(int axis, int x, int y, int z, ref int maxLable, ref Dictionary<int, int> labelTable) {
+        private void CollectLabel(int axis, int x, int y, int z, ref int maxLabel, ref Dictionary<int, int> labelTable) {
             // Scans the 13 neighbours already visited in z-then-y-then-x order: all 9 cells of the
             // layer below plus the 4 earlier cells of the current layer. Together with the 13
             // cells still ahead, this covers the full 26-neighbourhood, so connectivity in every
@@ -274,24 +274,24 @@ namespace MeshMapTool.util {
             }
 
             if (this.items.ContainsKey(x) && this.items[x].ContainsKey(y) && this.items[x][y].ContainsKey(z)) {
-                if (labels.Count() == 0) {
+                if (labels.Count == 0) {
                     // A cell with no labelled neighbour starts a new region. Labels per axis start
                     // at 1, so 0 or below stays free to mean unlabelled.
-                    items[x][y][z].SetLabel(axis, maxLable);
-                    maxLable++;
+                    items[x][y][z].SetLabel(axis, maxLabel);
+                    maxLabel++;
                 } else {
                     // The smallest neighbour label wins. Every other distinct neighbour label is
                     // recorded as equivalent to it, so regions that meet here merge in the second
                     // pass.
                     labels.Sort();
-                    int minLebel = labels[0];
-                    items[x][y][z].SetLabel(axis, minLebel);
-                    for (int i = 1; i < labels.Count(); i++) {
-                        if (labels[i] != minLebel) {
+                    int minLabel = labels[0];
+                    items[x][y][z].SetLabel(axis, minLabel);
+                    for (int i = 1; i < labels.Count; i++) {
+                        if (labels[i] != minLabel) {
                             // Both labels are followed to their roots and the larger root is mapped
                             // to the smaller one, so no stored entry is overwritten. For example,
                             // with 5→2 stored and neighbours {3,5}, 3 is mapped to 2.
-                            int root = minLebel;
+                            int root = minLabel;
                             int other = labels[i];
                             while (labelTable.ContainsKey(root)) {
                                 root = labelTable[root];
