@@ -18,17 +18,17 @@ namespace MeshMapTool.util {
         // A triangle faces an axis when the absolute normal component on it reaches threshold.
         // An axis keeps its triangles only when they are at least validRate of the cell's triangles.
         public void AssortTriangleForAxis(double threshold = 0.7, double validRate = 0.2) {
-            for (int axis = 0; axis < 3; axis++) {
+            for (int axis = 0; axis < MeshContainer.XYZ; axis++) {
                 this.axisTriangles[axis].Clear();
             }
             foreach (var triangle in this.triangles) {
-                for (int axis = 0; axis < 3; axis++) {
+                for (int axis = 0; axis < MeshContainer.XYZ; axis++) {
                     if (Math.Abs(triangle.Normal[axis]) >= threshold) {
                         this.axisTriangles[axis].Add(triangle);
                     }
                 }
             }
-            for (int axis = 0; axis < 3; axis++) {
+            for (int axis = 0; axis < MeshContainer.XYZ; axis++) {
                 if (this.triangles.Count == 0 || (double)this.axisTriangles[axis].Count / this.triangles.Count < validRate) {
                     this.axisTriangles[axis].Clear();
                 }
