@@ -118,8 +118,7 @@ namespace MeshMapTool.viewmodel
             // Resets the camera to the selection's face first, so an automatic save always uses
             // the standard view and not whatever the user last rotated to.
             InitView();
-            var imgSize = OpenGlControlViewModel.saveImage(OutputFilePath, true);
-            return imgSize;
+            return OpenGlControlViewModel.saveImage(OutputFilePath, true);
         }
 
         // 断面ボタンの更新
@@ -127,9 +126,9 @@ namespace MeshMapTool.viewmodel
         {
             // A null array disables all three buttons; a non-null array must hold at least three
             // entries or indexing throws.
-            btBeamL_IsEnabled = (beamSection != null && (bool)beamSection[0]);
-            btBeamB_IsEnabled = (beamSection != null && (bool)beamSection[1]);
-            btBeamR_IsEnabled = (beamSection != null && (bool)beamSection[2]);
+            btBeamL_IsEnabled = (beamSection != null && beamSection[0]);
+            btBeamB_IsEnabled = (beamSection != null && beamSection[1]);
+            btBeamR_IsEnabled = (beamSection != null && beamSection[2]);
         }
 
         private void Button_Click_BeamL()
