@@ -63,26 +63,26 @@ namespace MeshMapTool.util
 
                 if (normalEnable)
                 {
-                    var normal = (g3.Vector3d) mesh.GetVertexNormal(vId);
-                    sModel.Normals.Add(new Vector3((float) normal.x, (float) normal.y, (float) normal.z));
+                    var normal = mesh.GetVertexNormal(vId);
+                    sModel.Normals.Add(new Vector3(normal.x, normal.y, normal.z));
                 }
 
                 if (uvEnable)
                 {
                     var uv = mesh.GetVertexUV(vId);
-                    var u = (float) uv.x;
+                    var u = uv.x;
                     // Example: with the flip, a stored v of 0.25 becomes 0.75.
-                    var v2 = reverseUVsY ? (float) (1.0f - uv.y) : (float) uv.y;
+                    var v2 = reverseUVsY ? 1.0f - uv.y : uv.y;
                     sModel.Texcoords.Add(new Vector2(u, v2));
                 }
             }
 
             foreach (var tId in mesh.TriangleIndices())
             {
-                var index3I = mesh.GetTriangle(tId);
-                sModel.Indices.Add(index3I.a);
-                sModel.Indices.Add(index3I.b);
-                sModel.Indices.Add(index3I.c);
+                var triangle = mesh.GetTriangle(tId);
+                sModel.Indices.Add(triangle.a);
+                sModel.Indices.Add(triangle.b);
+                sModel.Indices.Add(triangle.c);
             }
             sModel.SetModelbounds();
         }
@@ -93,7 +93,7 @@ namespace MeshMapTool.util
         /// </summary>
         public static void CreateSelectStructureModel(G3Model g3Model, List<ContainerGrid> containerGrids, ref Dictionary<int, StructureModel> mapModels)
         {
-            var selectMeshIndex = new System.Collections.Generic.HashSet<int>();
+            var selectMeshIndex = new HashSet<int>();
             var mapTriangleIndex = new Dictionary<int, List<int>>();
             // Shared across iterations; it always points at the list for the current meshIndex
             // before Add.
@@ -169,13 +169,13 @@ namespace MeshMapTool.util
 
             if (vInfo.bHaveN)
             {
-                sModel.Normals.Add(new Vector3((float) vInfo.n.x, (float) vInfo.n.y, (float) vInfo.n.z));
+                sModel.Normals.Add(new Vector3(vInfo.n.x, vInfo.n.y, vInfo.n.z));
             }
 
             if (vInfo.bHaveUV)
             {
-                var u = (float) vInfo.uv.x;
-                var v = reverseUVsY ? (float) (1.0f - vInfo.uv.y) : (float) vInfo.uv.y;
+                var u = vInfo.uv.x;
+                var v = reverseUVsY ? 1.0f - vInfo.uv.y : vInfo.uv.y;
                 sModel.Texcoords.Add(new Vector2(u, v));
             }
         }
@@ -231,8 +231,6 @@ namespace MeshMapTool.util
 
             var boundsSize = new Vector3D(bounds.SizeX, bounds.SizeY, bounds.SizeZ);
             // Example: 800x600 control and bounds 10x4x2 give dim 10 and scale 60.
-            var center = bounds.Location + (boundsSize * 0.5f);
-
             var dim = Math.Max(boundsSize.X, Math.Max(boundsSize.Y, boundsSize.Z));
             var scale = 1.0f;
             // Empty or flat-point bounds fall back to a scale of 1 instead of dividing by zero.
