@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using MeshMapTool.viewmodel;
-using MeshMapTool.control;
 using Plugin;
 using System.Collections.Generic;
 

@@ -1,4 +1,0 @@
-// MainWindow imports this namespace; nothing in it is used.
-namespace MeshMapTool.control
-{
-}
