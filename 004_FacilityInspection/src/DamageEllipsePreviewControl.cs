@@ -40,7 +40,7 @@ namespace FacilityInspection
         /// <summary>
         /// 変状を描写
         /// </summary>
-        private void DamagePreviewControl_Paint(object sender, PaintEventArgs e)
+        private void DamageEllipsePreviewControl_Paint(object sender, PaintEventArgs e)
         {
             Graphics g = e.Graphics;
 
@@ -93,7 +93,7 @@ namespace FacilityInspection
                     // Translation comes before scaling, so the offset stays in net units while
                     // ellipse coordinates are scaled. Example: NetX 100, rateX 0.5 maps ellipse x
                     // 40 to 120.
-                    matrix.Translate((int)offsetX, (int)offsetY);
+                    matrix.Translate(offsetX, offsetY);
 
                     // Ratio of placed size to source size. Example: NetWidth 500 over Width 1000
                     // gives 0.5; a Width of 0 gives infinity, not an exception.
@@ -117,16 +117,15 @@ namespace FacilityInspection
         }
 
         /// <summary>
-        /// Passes the center position as the first two arguments and the size as the next two,
-        /// whatever the local names say.
+        /// Passes the center position as the first two arguments and the size as the next two.
         /// </summary>
         protected static GraphicsPath DeformationPath(DamageEllipse row)
         {
-            int x = row.SizeX;
-            int y = row.SizeY;
-            int w = row.CenterPositionX;
-            int h = row.CenterPositionY;
-            return DeformationUtils.RotateEllipse(w,h,x,y,row.Angle);
+            int width = row.SizeX;
+            int height = row.SizeY;
+            int x = row.CenterPositionX;
+            int y = row.CenterPositionY;
+            return DeformationUtils.RotateEllipse(x,y,width,height,row.Angle);
         }
 
         /// <summary>
@@ -166,7 +165,7 @@ namespace FacilityInspection
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Name = "DamageEllipsePreviewControl";
             base.ViewCenter = new System.Drawing.Point(158, 157);
-            this.Paint += new System.Windows.Forms.PaintEventHandler(this.DamagePreviewControl_Paint);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.DamageEllipsePreviewControl_Paint);
             this.ResumeLayout(false);
         }
     }
