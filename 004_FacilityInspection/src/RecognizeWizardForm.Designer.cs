@@ -19,7 +19,7 @@ namespace FacilityInspection
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this.settingBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.recognizeContextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.設定ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.検出実行ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.適用ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.wizardSettingsBindingSource = new System.Windows.Forms.BindingSource(this.components);
@@ -52,18 +52,18 @@ namespace FacilityInspection
             // recognizeContextMenuStrip
             // 
             this.recognizeContextMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem1,
+            this.設定ToolStripMenuItem,
             this.検出実行ToolStripMenuItem,
             this.適用ToolStripMenuItem});
             this.recognizeContextMenuStrip.Name = "recognizeContextMenuStrip";
             this.recognizeContextMenuStrip.Size = new System.Drawing.Size(138, 70);
             // 
-            // toolStripMenuItem1
+            // 設定ToolStripMenuItem
             // 
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(137, 22);
-            this.toolStripMenuItem1.Text = "設定(&P)";
-            this.toolStripMenuItem1.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
+            this.設定ToolStripMenuItem.Name = "設定ToolStripMenuItem";
+            this.設定ToolStripMenuItem.Size = new System.Drawing.Size(137, 22);
+            this.設定ToolStripMenuItem.Text = "設定(&P)";
+            this.設定ToolStripMenuItem.Click += new System.EventHandler(this.設定ToolStripMenuItem_Click);
             // 
             // 検出実行ToolStripMenuItem
             // 
@@ -110,7 +110,7 @@ namespace FacilityInspection
         private System.Windows.Forms.ContextMenuStrip recognizeContextMenuStrip;
         private System.Windows.Forms.ToolStripMenuItem 検出実行ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 適用ToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem 設定ToolStripMenuItem;
         private System.Windows.Forms.BindingSource wizardSettingsBindingSource;
     }
 }

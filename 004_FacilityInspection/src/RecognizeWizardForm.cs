@@ -155,7 +155,7 @@ namespace FacilityInspection
                         // 設定(1).
                         var list = settingBindingSource.List as BindingList<WizardProperties>;
                         var title = string.Format("設定({0})", e.NewIndex + 1);
-                        var dpc = NewWizardProperties(list[e.NewIndex], title);
+                        var dpc = NewPreviewControl(list[e.NewIndex], title);
 
                         damagePictureControls.Add(dpc);
 
@@ -195,7 +195,7 @@ namespace FacilityInspection
             foreach (WizardProperties it in settingBindingSource)
             {
                 var title = string.Format("設定({0})", damagePictureControls.Count + 1);
-                var dpc = NewWizardProperties(it, title);
+                var dpc = NewPreviewControl(it, title);
                 damagePictureControls.Add(dpc);
             }
 
@@ -231,7 +231,7 @@ namespace FacilityInspection
             #endregion CalcColumns
         }
 
-        private DamagePreviewControl NewWizardProperties(WizardProperties wizardProperties, string title)
+        private DamagePreviewControl NewPreviewControl(WizardProperties wizardProperties, string title)
         {
             var control = new DamagePreviewControl
             {
@@ -307,7 +307,7 @@ namespace FacilityInspection
             }
         }
 
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        private void 設定ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (wizardPropertiesForm != null)
             {
@@ -390,14 +390,14 @@ namespace FacilityInspection
             damagePreviewControl.Apply(inspectionDataSet);
 
             //現在の設定値を静的なSettingsに登録する
-            var dobj = settingBindingSource.Current as WizardProperties;
+            var wizardProperties = settingBindingSource.Current as WizardProperties;
             // The applied parameters are copied into the application settings so later runs start
             // from them. This method does not call Save.
-            Properties.Settings.Default.RecognizeCannyTL = dobj.RecognizeCannyTL;
-            Properties.Settings.Default.RecognizeCannyTH = dobj.RecognizeCannyTH;
-            Properties.Settings.Default.RecognizeRateMin = dobj.RecognizeRateMin;
-            Properties.Settings.Default.RecognizeRateMax = dobj.RecognizeRateMax;
-            Properties.Settings.Default.ComposeDamage = dobj.ComposeDamage;
+            Properties.Settings.Default.RecognizeCannyTL = wizardProperties.RecognizeCannyTL;
+            Properties.Settings.Default.RecognizeCannyTH = wizardProperties.RecognizeCannyTH;
+            Properties.Settings.Default.RecognizeRateMin = wizardProperties.RecognizeRateMin;
+            Properties.Settings.Default.RecognizeRateMax = wizardProperties.RecognizeRateMax;
+            Properties.Settings.Default.ComposeDamage = wizardProperties.ComposeDamage;
             // When the form is shown with ShowDialog, setting DialogResult closes it and returns
             // OK.
             this.DialogResult = DialogResult.OK;
