@@ -836,7 +836,7 @@ namespace FacilityInspection
             // A level id of -1 on either side, or equal ids, counts as unchanged and gets yellow.
             // This test has to run before the ordered comparisons, because -1 would otherwise
             // compare as a lower id.
-            if (prevLevelId == -1 || curLevelId == -1 || prevLevelId == curLevelId)
+            if (prevLevelId == InspectionDataSetUtils.LEVEL_none || curLevelId == InspectionDataSetUtils.LEVEL_none || prevLevelId == curLevelId)
             {
                 color = Color.FromArgb(alpha, Color.Yellow);
             }else if( prevLevelId > curLevelId){

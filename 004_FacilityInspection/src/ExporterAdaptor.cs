@@ -162,7 +162,7 @@ namespace FacilityInspection {
                 on tempPart.PartsDTRow equals deformation.Key
                     into commentsRows
                 from commentsRow in commentsRows.DefaultIfEmpty()
-                where level.Id != 4 && level.Id != -1
+                where level.Id != InspectionDataSetUtils.LEVEL_d && level.Id != InspectionDataSetUtils.LEVEL_none
                 select new ResultText(
                     tempPart.Name, level.Name,
                     commentsRow != null ? String.Join(" ", commentsRow.Comments) : ""

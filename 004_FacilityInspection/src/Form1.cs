@@ -64,7 +64,7 @@ namespace FacilityInspection
             partsInfoMenuItem.Enabled = FindPlugin(ElementExportPluginKey) != null;
             gpsPhotoMenuItem.Enabled = FindPlugin(null, GeodeticPluginName) != null;
 
-            foreach (var level in new[] { new { Id = 1, Name = "a" }, new { Id = 2, Name = "b" }, new { Id = 3, Name = "c" }, new { Id = 4, Name = "d" }, new { Id = -1, Name = "-" } })
+            foreach (var level in new[] { new { Id = InspectionDataSetUtils.LEVEL_a, Name = "a" }, new { Id = InspectionDataSetUtils.LEVEL_b, Name = "b" }, new { Id = InspectionDataSetUtils.LEVEL_c, Name = "c" }, new { Id = InspectionDataSetUtils.LEVEL_d, Name = "d" }, new { Id = InspectionDataSetUtils.LEVEL_none, Name = "-" } })
                 viewDataSet.LevelDataTable.Rows.Add(level.Id, level.Name);
             levelComboBox.DataSource = viewDataSet.LevelDataTable;
             levelComboBox.DisplayMember = "Name";
@@ -288,7 +288,7 @@ namespace FacilityInspection
         {
             var section = CurrentSection;
             showing = true;
-            levelComboBox.SelectedValue = section?.Level ?? -1;
+            levelComboBox.SelectedValue = section?.Level ?? InspectionDataSetUtils.LEVEL_none;
             memoTextBox.Text = section == null || section.IsMemoNull() ? "" : section.Memo;
             brightnessUpDown.Value = section == null || section.IsBrightnessNull() ? 0 : (decimal)Math.Round(section.Brightness / Properties.Settings.Default.BrightnessRate);
             photoListBox.DataSource = section == null ? new List<string>() : inspectionDataSet.UserImagesTable.Where(u => u.Inspection == section.Id).OrderBy(u => u.Id).Select(u => u.FileName).ToList();

@@ -188,7 +188,7 @@ namespace FacilityInspection
         Plugin.IPlugin geodeticPlugin;
 
 
-        private static Dictionary<int, string> levelTitles = new Dictionary<int, string> { { 1, "a" }, { 2, "b" }, { 3, "c" }, { 4, "d" }, { -1, "-" } };
+        private static Dictionary<int, string> levelTitles = new Dictionary<int, string> { { InspectionDataSetUtils.LEVEL_a, "a" }, { InspectionDataSetUtils.LEVEL_b, "b" }, { InspectionDataSetUtils.LEVEL_c, "c" }, { InspectionDataSetUtils.LEVEL_d, "d" }, { InspectionDataSetUtils.LEVEL_none, "-" } };
         /// <summary>
         /// 部材単位に利用できる最悪の点検結果を記録するための辞書
         /// </summary>

@@ -14,7 +14,7 @@ namespace FacilityInspection
         /// <summary>
         /// Maps level codes to letters. Levels not in this table get no level entry.
         /// </summary>
-        readonly Dictionary<int, string> diucLevelSource = new Dictionary<int, string> { { 1, "a" }, { 2, "b" }, { 3, "c" }, { 4, "d" }, { -1, "-" } };
+        readonly Dictionary<int, string> diucLevelSource = new Dictionary<int, string> { { InspectionDataSetUtils.LEVEL_a, "a" }, { InspectionDataSetUtils.LEVEL_b, "b" }, { InspectionDataSetUtils.LEVEL_c, "c" }, { InspectionDataSetUtils.LEVEL_d, "d" }, { InspectionDataSetUtils.LEVEL_none, "-" } };
 
         public ExporterPhotoBookAdaptor(InspectionDataSet inspectionDataSet, string photoImagePath)
         {
@@ -67,11 +67,11 @@ namespace FacilityInspection
 
                 // Takes the lowest level above -1. Only when every row is -1 or lower does it fall
                 // back to the overall minimum, so -1 means "no rating".
-                var partsLevel = g.Any(x => (x).Level > -1)
+                var partsLevel = g.Any(x => x.Level > InspectionDataSetUtils.LEVEL_none)
                     ?
-                    g.Where(x => (x).Level > -1).Min(x => (x).Level)
+                    g.Where(x => x.Level > InspectionDataSetUtils.LEVEL_none).Min(x => x.Level)
                     :
-                    g.Min(x => (x).Level);
+                    g.Min(x => x.Level);
 
                 if (diucLevelSource.ContainsKey(partsLevel))
                 {
