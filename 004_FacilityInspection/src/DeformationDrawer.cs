@@ -52,8 +52,8 @@ namespace FacilityInspection
         {
             // The caller's transform is saved and restored in finally, so the flips and scales
             // applied here never leak into later drawing.
-            var maxtrixsets = new Stack<Matrix>();
-            maxtrixsets.Push(graphics.Transform);
+            var graphicsStack = new Stack<Matrix>();
+            graphicsStack.Push(graphics.Transform);
 
             try
             {
@@ -97,7 +97,7 @@ namespace FacilityInspection
             }
             finally
             {
-                graphics.Transform = maxtrixsets.Pop();
+                graphics.Transform = graphicsStack.Pop();
             }
         }
         // 部材矩形を求める
@@ -152,15 +152,15 @@ namespace FacilityInspection
 
             try
             {
-                // Graphics.Transform returns a copy, so changing matrix1 does not affect the
+                // Graphics.Transform returns a copy, so changing transform does not affect the
                 // graphics until it is assigned back. The net matrix is appended, then y is
                 // flipped and shifted by the height so the image appears upright inside a y-up
                 // net.
-                var matrix1 = graphics.Transform;
-                matrix1.Multiply(matrix, MatrixOrder.Append);
-                matrix1.Scale(1.0f, -1.0f);
-                matrix1.Translate(0, -destRect.Height);
-                graphics.Transform = matrix1;
+                var transform = graphics.Transform;
+                transform.Multiply(matrix, MatrixOrder.Append);
+                transform.Scale(1.0f, -1.0f);
+                transform.Translate(0, -destRect.Height);
+                graphics.Transform = transform;
 
                 // The image is loaded and drawn only when the destination rectangle meets the clip
                 // area, which avoids file reads for sections that are off screen.
@@ -226,11 +226,11 @@ namespace FacilityInspection
  
             try
             {
-                var matrix1 = graphics.Transform;
-                matrix1.Multiply(matrix, MatrixOrder.Append);
-                matrix1.Scale(1.0f, -1.0f);
-                matrix1.Translate(0, -destRect.Height);
-                graphics.Transform = matrix1;
+                var transform = graphics.Transform;
+                transform.Multiply(matrix, MatrixOrder.Append);
+                transform.Scale(1.0f, -1.0f);
+                transform.Translate(0, -destRect.Height);
+                graphics.Transform = transform;
 
                 DrawSectionImage(graphics, destRect, image, brightness);
             }

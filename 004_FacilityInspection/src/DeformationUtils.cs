@@ -83,25 +83,25 @@ namespace FacilityInspection
         /// <param name="y"></param>
         public static void DrawString(Graphics graphics, Matrix matrix, string text, Font font, Brush brush, int x, int y, Brush textBoundsBrush = null)
         {
-            using (var matrix2 = new Matrix())
+            using (var centerMatrix = new Matrix())
             {
                 var points = new[] { new Point(x, y) };
                 matrix.TransformPoints(points);
 
-                var imensionF = graphics.MeasureString(text, font);
+                var textSize = graphics.MeasureString(text, font);
 
                 // Shifts the anchor by half the measured text size so the label, and its box, are
                 // centred on the transformed point rather than hanging from it.
-                matrix2.Translate(-imensionF.Width / 2, -imensionF.Height / 2);
-                matrix2.TransformPoints(points);
+                centerMatrix.Translate(-textSize.Width / 2, -textSize.Height / 2);
+                centerMatrix.TransformPoints(points);
 
                 // 文字列を描画する四角のBrushが指定されている場合はfillRectangleして四角の枠を線で書く
                 if (textBoundsBrush != null)
                 {
                     using (var pen = new Pen(System.Drawing.Color.Black, 1))
                     {
-                        graphics.FillRectangle(textBoundsBrush, points[0].X, points[0].Y, imensionF.Width, imensionF.Height);
-                        graphics.DrawRectangle(pen, points[0].X, points[0].Y, imensionF.Width, imensionF.Height);
+                        graphics.FillRectangle(textBoundsBrush, points[0].X, points[0].Y, textSize.Width, textSize.Height);
+                        graphics.DrawRectangle(pen, points[0].X, points[0].Y, textSize.Width, textSize.Height);
                     }
                 }
                 graphics.DrawString(text, font, brush, points[0]);
@@ -255,9 +255,9 @@ namespace FacilityInspection
             {
                 // 線形変換された座標系が写真座標系に合うようにシフトしてスケーリングする
                 mtx.Translate(netRow.NetX, netRow.NetY);
-                var netWidth = (float)netRow.NetWidth / (float)netRow.Width;
-                var netHeight = (float)netRow.NetHeight / (float)netRow.Height;
-                mtx.Scale(netWidth, netHeight);
+                var scaleX = (float)netRow.NetWidth / (float)netRow.Width;
+                var scaleY = (float)netRow.NetHeight / (float)netRow.Height;
+                mtx.Scale(scaleX, scaleY);
 
                 // The ellipse is built in data coordinates first, then mtx maps it into the photo,
                 // because Transform multiplies every point of the path.

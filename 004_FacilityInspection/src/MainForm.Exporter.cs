@@ -14,7 +14,7 @@ namespace FacilityInspection
         /// <summary>
         /// Maps level codes to letters. Levels not in this table get no level entry.
         /// </summary>
-        readonly Dictionary<int, string> diucLevelSource = new Dictionary<int, string> { { InspectionDataSetUtils.LEVEL_a, "a" }, { InspectionDataSetUtils.LEVEL_b, "b" }, { InspectionDataSetUtils.LEVEL_c, "c" }, { InspectionDataSetUtils.LEVEL_d, "d" }, { InspectionDataSetUtils.LEVEL_none, "-" } };
+        readonly Dictionary<int, string> levelTitles = new Dictionary<int, string> { { InspectionDataSetUtils.LEVEL_a, "a" }, { InspectionDataSetUtils.LEVEL_b, "b" }, { InspectionDataSetUtils.LEVEL_c, "c" }, { InspectionDataSetUtils.LEVEL_d, "d" }, { InspectionDataSetUtils.LEVEL_none, "-" } };
 
         public ExporterPhotoBookAdaptor(InspectionDataSet inspectionDataSet, string photoImagePath)
         {
@@ -50,9 +50,9 @@ namespace FacilityInspection
                 }
 
                 var partsName = exp.dicPartsID2Name[g.Key];
-                var inspecttionIDs = g.Select(x => x.Id).ToArray();
+                var inspectionIds = g.Select(x => x.Id).ToArray();
                 var arPhotoFiles = inspectionDataSet.UserImagesTable
-                    .Where(x => inspecttionIDs.Contains(x.Inspection))
+                    .Where(x => inspectionIds.Contains(x.Inspection))
                     .OrderBy(x => x.Id)
                     .Select(x => x.FileName)
                     .Where(x => !string.IsNullOrEmpty(x))
@@ -73,9 +73,9 @@ namespace FacilityInspection
                     :
                     g.Min(x => x.Level);
 
-                if (diucLevelSource.ContainsKey(partsLevel))
+                if (levelTitles.ContainsKey(partsLevel))
                 {
-                    exp.dicParts2Level[partsName] = diucLevelSource[partsLevel];
+                    exp.dicParts2Level[partsName] = levelTitles[partsLevel];
                 }
                 // Only memos from rows flagged for damage input are joined, one per line.
                 var inspMemo = g.Where(x => x.EditDamageInput && !x.IsMemoNull()).ToList();
