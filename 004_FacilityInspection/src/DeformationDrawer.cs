@@ -89,8 +89,8 @@ namespace FacilityInspection
                             // The transform is flipped vertically here, so y = Height - font size
                             // puts the sea-side label along the image's top edge and y = 0 puts
                             // the land-side label along the bottom edge.
-                            graphics.DrawString("海側", headFont, brush, (float)(image.Width / 2), image.Height - headFont.Size);
-                            graphics.DrawString("陸側", headFont, brush, (float)(image.Width / 2), 0f);
+                            graphics.DrawString("海側", headFont, brush, image.Width / 2, image.Height - headFont.Size);
+                            graphics.DrawString("陸側", headFont, brush, image.Width / 2, 0f);
                         }
                     }
                 }

@@ -255,8 +255,8 @@ namespace FacilityInspection
             {
                 // 線形変換された座標系が写真座標系に合うようにシフトしてスケーリングする
                 mtx.Translate(netRow.NetX, netRow.NetY);
-                var scaleX = (float)netRow.NetWidth / (float)netRow.Width;
-                var scaleY = (float)netRow.NetHeight / (float)netRow.Height;
+                var scaleX = (float)netRow.NetWidth / netRow.Width;
+                var scaleY = (float)netRow.NetHeight / netRow.Height;
                 mtx.Scale(scaleX, scaleY);
 
                 // The ellipse is built in data coordinates first, then mtx maps it into the photo,

@@ -73,7 +73,7 @@ namespace FacilityInspection
                             if (longitude.HasValue)
                             {
                                 float? direction = GetImgDirection(bitmap);
-                                m_arOriginalPhotoList.Add(new OriginalPhotoItem(fileName, latitude.Value, longitude.Value, (double?)direction));
+                                m_arOriginalPhotoList.Add(new OriginalPhotoItem(fileName, latitude.Value, longitude.Value, direction));
                                 // The using block disposes the bitmap anyway. Disposing it early
                                 // and collecting releases the file handle and memory before the
                                 // next image opens.

@@ -158,7 +158,7 @@ namespace FacilityInspection {
                 foreach (var netRow in this.netDataSet.NetDataTable.AsEnumerable()) {
                     // Each section works on a clone, so the translate in PaintSection does not
                     // move the next section. The caller's matrix is restored in the finally block.
-                    stack.Push(netMatrix); try { netMatrix = (Matrix)netMatrix.Clone(); this.PaintSection(graphics, netMatrix, showPictures, netRow); } finally { if (netMatrix != stack.Peek()) netMatrix.Dispose(); netMatrix = stack.Pop(); }
+                    stack.Push(netMatrix); try { netMatrix = netMatrix.Clone(); this.PaintSection(graphics, netMatrix, showPictures, netRow); } finally { if (netMatrix != stack.Peek()) netMatrix.Dispose(); netMatrix = stack.Pop(); }
                 }
             }
         }
@@ -166,12 +166,12 @@ namespace FacilityInspection {
         private void PaintSection(Graphics graphics, Matrix netMatrix, bool showPictures, NetDataSet.NetDataTableRow netRow) {
             // Rows missing any of position or size are skipped entirely.
             if (!netRow.IsNetXNull() && !netRow.IsNetYNull() && !netRow.IsNetWidthNull() && !netRow.IsNetHeightNull() ) {
-                var netX = (int)netRow.NetX;
-                var netY = (int)netRow.NetY;
+                var netX = netRow.NetX;
+                var netY = netRow.NetY;
                 netMatrix.Translate(netX, netY);
 
                 if (showPictures) {
-                    var rect = new Rectangle(0, 0, (int)netRow.NetWidth, (int)netRow.NetHeight);
+                    var rect = new Rectangle(0, 0, netRow.NetWidth, netRow.NetHeight);
                     var filePath = Path.Combine(this.netPath, netRow.Filename);
                     rect = DeformationDrawer.DrawSectionImage(graphics, netMatrix, rect, filePath, ImageCache, 0);
                 }
