@@ -431,7 +431,7 @@ namespace FacilityInspection
 
             var isSectionRect = !sectionRect.IsEmpty; // ブロック断面矩形
 
-            var showPartsLevels = new[]
+            var layers = new[]
             {
                 new { ShowPartsRect = true, ShowPictures = false, DrawMarks = false, FillMarks = false, ShowLevels = false, ShowPartsLevel = false, ShowNumber = false },
                 new { ShowPartsRect = false, ShowPictures = true, DrawMarks = false, FillMarks = false, ShowLevels = false, ShowPartsLevel = false, ShowNumber = false },
@@ -470,9 +470,9 @@ namespace FacilityInspection
                     // once per row. The row order fixes the z-order: bounds, then photos, mark
                     // outlines, mark fills, levels, numbers and part levels, each painted over the
                     // layers before it.
-                    foreach (var showPartsLevelOption in showPartsLevels)
+                    foreach (var layer in layers)
                     {
-                        if (showPartsLevelOption.ShowPartsRect)
+                        if (layer.ShowPartsRect)
                         {
                             if (isBuzaiRect)
                             {
@@ -530,13 +530,13 @@ namespace FacilityInspection
                                 // fill-colour flags are tied to the photo pass, which places the
                                 // fills directly over the photos.
                                 PaintSection(graphics, netMatrix, font, largeFont,
-                                             showPictures && showPartsLevelOption.ShowPictures,
-                                             showMarks && fillMarks && showPartsLevelOption.FillMarks && isSelectedSection,
-                                             showMarks && showPartsLevelOption.DrawMarks && isSelectedSection,
-                                             showMarkNumber && showPartsLevelOption.DrawMarks && isSelectedSection, 
-                                             showLevels && showPartsLevelOption.ShowLevels && isSelectedSection, 
-                                             showLevelsCompFillColor &&  showPartsLevelOption.ShowPictures  && isSelectedSection,
-                                             showLevelsFillColor && showPartsLevelOption.ShowPictures  && isSelectedSection, 
+                                             showPictures && layer.ShowPictures,
+                                             showMarks && fillMarks && layer.FillMarks && isSelectedSection,
+                                             showMarks && layer.DrawMarks && isSelectedSection,
+                                             showMarkNumber && layer.DrawMarks && isSelectedSection, 
+                                             showLevels && layer.ShowLevels && isSelectedSection, 
+                                             showLevelsCompFillColor &&  layer.ShowPictures  && isSelectedSection,
+                                             showLevelsFillColor && layer.ShowPictures  && isSelectedSection, 
                                              highlighting,
                                              inspectionRow, previousInspectionRow, netRow, deformationRows,onlyBrightness_Pictures);
                             }
@@ -560,7 +560,7 @@ namespace FacilityInspection
                                 drawFont = largeFont;
                             }
 
-                            if (showPartsLevel && showPartsLevelOption.ShowPartsLevel)
+                            if (showPartsLevel && layer.ShowPartsLevel)
                             {
                                 // 部位レベル
 
@@ -574,7 +574,7 @@ namespace FacilityInspection
                                 brush.Color = brushColor;
                             }
 
-                            if (showNumber && showPartsLevelOption.ShowNumber)
+                            if (showNumber && layer.ShowNumber)
                             {
                                 // 部位名
 

@@ -417,13 +417,13 @@ namespace FacilityInspection
             var deformationTable = inspectionDataSet.DeformationDataTable;
 
             // 変状一覧毎に点検データをJoinしたものについて変状箇所データテーブルに保存する
-            var inspectionKeys = from DamageList in DamageListMap
+            var inspectionKeys = from entry in DamageListMap
                                  join inspectionRow in inspectionTable.AsEnumerable()
                                  on
-                                 new { Parts = DamageList.Key.PartsDataTableRow.Name, Section = DamageList.Key.SectionDataTableRow.Name }
+                                 new { Parts = entry.Key.PartsDataTableRow.Name, Section = entry.Key.SectionDataTableRow.Name }
                                  equals
                                  new { Parts = inspectionRow.PartsDataTableRow.Name, Section = inspectionRow.SectionDataTableRow.Name }
-                                 select new { DamageList.Key, damageList = DamageList.Value, inspectionRow };
+                                 select new { entry.Key, damageList = entry.Value, inspectionRow };
 
             // BeginLoadData suspends notifications and constraint checks during the bulk reload;
             // EndLoadData in finally re-enables them even if adding a row fails, and may throw

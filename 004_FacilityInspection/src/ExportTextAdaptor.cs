@@ -131,11 +131,11 @@ namespace FacilityInspection
                         on partsRow.Id equals maxLevelInParts.Key.Id into levelPartsRows
                         from levelPartsRow in levelPartsRows.DefaultIfEmpty()
 
-                        join LevelPartsRow in this.viewDataSet.LevelDataTable.AsEnumerable()
-                        on levelPartsRow.Level equals LevelPartsRow.Id
+                        join maxLevelRow in this.viewDataSet.LevelDataTable.AsEnumerable()
+                        on levelPartsRow.Level equals maxLevelRow.Id
 
                         select new PreSummaryData(partsRow.Name, partsRow.PartsTypeName, inspectionRow.SectionName,
-                        defRow != null ? defRow.deformationNum : 0, levelRow.Name, defPartsRow != null ? defPartsRow.deformationNum : 0, LevelPartsRow != null ? LevelPartsRow.Name : "-");
+                        defRow != null ? defRow.deformationNum : 0, levelRow.Name, defPartsRow != null ? defPartsRow.deformationNum : 0, maxLevelRow != null ? maxLevelRow.Name : "-");
 
             return query;
         }
