@@ -79,7 +79,7 @@ namespace FacilityInspection {
 
             // The exporter gets a clone so the caller's legend bitmap stays usable; the clone is
             // disposed after OutputResults returns.
-            using (var _legendBmp = (Bitmap)legendBmp.Clone()) {
+            using (var legendClone = (Bitmap)legendBmp.Clone()) {
                 var exporter = new Exporter {
                     Templatefile = templateFile,
                     Outputfile   = outputFile
@@ -101,7 +101,7 @@ namespace FacilityInspection {
                 exporter.Henjo_PileHead             = henjo_PileHead;
                 exporter.PileHeadPosition_PileHead  = pileHeadPosition_PileHead;
                 exporter.EvaluationList_PileHead    = evaluationList_PileHead;
-                exporter.LegendMap                  = _legendBmp;
+                exporter.LegendMap                  = legendClone;
 
                 exporter.OutputResults();                 
             }

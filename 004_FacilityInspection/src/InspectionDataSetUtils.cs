@@ -134,10 +134,10 @@ namespace FacilityInspection {
         public int Compare(int a, int b) {
             // Example: grades 1 and 4 map to 4 and 1. Then (4 - 1) * -1 = -3, so grade 1 comes
             // before grade 4.
-            var value = (a >= 0 ? 5 - a : a);
+            var rankA = (a >= 0 ? 5 - a : a);
             // A LEVEL_none of -1 against grade 4 gives (-1 - 1) * -1 = 2, which puts -1 last.
-            var value2 = (b >= 0 ? 5 - b : b);
-            return (value - value2) * -1;
+            var rankB = (b >= 0 ? 5 - b : b);
+            return (rankA - rankB) * -1;
         }
     }
 

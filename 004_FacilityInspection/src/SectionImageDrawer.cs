@@ -72,11 +72,11 @@ namespace FacilityInspection {
                     scales.AsEnumerable().ToList().ForEach(scale => {
                         var size = new Size((int)(this.blockSize.Width * scale), (int)(this.blockSize.Height * scale));
                         var bitmap = new Bitmap(size.Width, size.Height);
-                        using (var grahpics = Graphics.FromImage(bitmap)) {
+                        using (var graphics = Graphics.FromImage(bitmap)) {
                             // Nearest neighbour keeps the block pixels sharp when doubling, rather
                             // than blending them.
-                            grahpics.InterpolationMode = InterpolationMode.NearestNeighbor;
-                            grahpics.DrawImage(blockImage, new Rectangle(new Point(0, 0), size));
+                            graphics.InterpolationMode = InterpolationMode.NearestNeighbor;
+                            graphics.DrawImage(blockImage, new Rectangle(new Point(0, 0), size));
                         }
 
                         this.blockImageOrigins.Add(scale, bitmap);
